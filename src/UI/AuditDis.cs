@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DIS_SCAN.Classes;
-using DIS_SCAN.Properties;
 
 
 namespace DIS_SCAN.UI

@@ -75,7 +75,7 @@ public class licence
          string finstr = string.Empty;
         try
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://licence-server.example:8089");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["LicenceServer"]);
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             request.Accept = "Accept=text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
@@ -101,7 +101,7 @@ public class licence
         string finstr =string .Empty;
         try
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://203.0.113.10:8089");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["LicenceServerIp"]);
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             request.Accept = "Accept=text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
