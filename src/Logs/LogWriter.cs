@@ -28,13 +28,13 @@ namespace DIS_SCAN.Logs
         }
         public static string GetLogPath()
         {
-            string sLogPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "");
-            sLogPath += @"\logs";
+            string sLogPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+            sLogPath = Path.Combine(sLogPath, "logs");
             if (!Directory.Exists(sLogPath))
             {
                 Directory.CreateDirectory(sLogPath);
             }
-            sLogPath = sLogPath + "\\" + DateTime.Now.ToString("dd-MM-yyyy");
+            sLogPath = Path.Combine(sLogPath, DateTime.Now.ToString("dd-MM-yyyy"));
             if (!Directory.Exists(sLogPath))
             {
                 Directory.CreateDirectory(sLogPath);

@@ -122,7 +122,7 @@ namespace DIS_SCAN.UI
                          // The temp folder is wiped and recreated so that the zip, which takes
                          // everything under it, holds only this batch. It stays under the folder
                          // found at load, even if the user picks another path.
-                         string filepath = path + "\\temp";
+                         string filepath = Path.Combine(path, "temp");
                          if (System.IO.Directory.Exists(filepath))
                          {
                              System.IO.Directory.Delete(filepath, true);

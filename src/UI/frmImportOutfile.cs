@@ -88,7 +88,7 @@ namespace DIS_SCAN.UI
                     return;
                 }
                 string strsql;
-                string tempdir = path + "\\" + "temp1" + "\\";
+                string tempdir = Path.Combine(path, "temp1") + Path.DirectorySeparatorChar;
 
               
                 // Clearing the folder keeps images from an earlier batch from satisfying this

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DIS_SCAN.Tests
+{
+    /// <summary>
+    /// The stand-in database, reached as the program reaches it after the licence: DataAccess's
+    /// connection fields set, the schema made by dbmaint on emptied tables.
+    /// </summary>
+    internal static class Db
+    {
+        public const string Password = "sysadm";
+
+        public static void Connect(string segment = "NSDL")
+        {
+            DataAccess.SqlDatabase = "127.0.0.1:5433/dis";
+            DataAccess.SqlPassword = Password;
+            DataAccess.Segment = segment;
+        }
+
+        public static void Reset(string segment = "NSDL")
+        {
+            Connect(segment);
+            Exec("DO $$ DECLARE t text; BEGIN FOR t IN SELECT tablename FROM pg_tables WHERE schemaname = 'public' AND tablename LIKE 'dis\\_%' LOOP EXECUTE 'DROP TABLE ' || t; END LOOP; END $$");
+            Exec("TRUNCATE trxfile, partymst, clientslip");
+            DataAccess.dbmaint();
+        }
+
+        public static void SignIn(string userid, bool scan, bool verify, string exchange = "NSDL", string certserialno = "")
+        {
+            Variables.usrdet = new UserDetail { Userid = userid, scan = scan, verify = verify, Exchange = exchange, DpId = "IN300001", certserialno = certserialno };
+        }
+
+        private static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
+        {
+            NpgsqlCommand command = new NpgsqlCommand(sql, connection);
+            for (int i = 0; i < values.Length; i++)
+                command.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
+            return command;
+        }
+
+        /// <summary>Runs sql with its values as parameters @p0, @p1, ...</summary>
+        public static void Exec(string sql, params object[] values)
+        {
+            using (NpgsqlConnection connection = Open())
+                Command(connection, sql, values).ExecuteNonQuery();
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            using (NpgsqlConnection connection = Open())
+                return Command(connection, sql, values).ExecuteScalar();
+        }
+
+        public static List<object[]> Rows(string sql, params object[] values)
+        {
+            List<object[]> rows = new List<object[]>();
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlDataReader reader = Command(connection, sql, values).ExecuteReader())
+                while (reader.Read())
+                {
+                    object[] row = new object[reader.FieldCount];
+                    reader.GetValues(row);
+                    rows.Add(row);
+                }
+            return rows;
+        }
+
+        private static NpgsqlConnection Open()
+        {
+            NpgsqlConnection connection = new NpgsqlConnection("Host=127.0.0.1;Port=5433;Database=dis;Username=sysadm;Password=" + Password);
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>A slip as frmDisMaster's fetch leaves it, one detail row for each page.</summary>
+        public static void AddSlip(string disno, string prefix, DateTime entrydate, int pages = 1, string clientid = "10000001", string name = "A CLIENT", string dptype = "NSDL")
+        {
+            Exec("INSERT INTO dis_master(disno,clientid,batchnobo,noofpages,dptype,distype,enterydate,prefix,cl_name) VALUES (toolkit.encrypt(@p0),@p1,1,@p2,@p5,'DIS',@p3,@p4,@p6)", disno, clientid, pages, entrydate, prefix, dptype, name);
+            for (int page = 1; page <= pages; page++)
+                Exec("INSERT INTO dis_scan_detail(disno,entrydate,instructiontype,seqno,pageno,prefix) VALUES (toolkit.encrypt(@p0),@p1,'01',0,@p2,@p3)", disno, entrydate, page, prefix);
+        }
+
+        /// <summary>Stores an image on a page, as the maker's upload leaves it; checker verifies it.</summary>
+        public static void Scan(string disno, int page, byte[] image, string maker = "MAKER", string checker = null, string fileName = null)
+        {
+            Exec("UPDATE dis_scan_detail SET imagedata=@p0, filesize=@p1, maker_userid=@p2, checker_userid=@p3, imagefilename=toolkit.encrypt(@p4) WHERE toolkit.decrypt(disno)=@p5 AND pageno=@p6",
+                image, image.Length, maker, checker, fileName ?? disno + "_" + page + ".tif", disno, page);
+        }
+    }
+
+    internal static class Files
+    {
+        /// <summary>A small TIFF image, different for each seed.</summary>
+        public static byte[] Tiff(int seed = 1)
+        {
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.SetPixel(seed % 8, seed / 8 % 8, Color.Black);
+                bitmap.Save(stream, ImageFormat.Tiff);
+                return stream.ToArray();
+            }
+        }
+
+        public static string Folder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dis_scan_tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public static string WriteTiff(string folder, string name, int seed = 1)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, Tiff(seed));
+            return path;
+        }
+    }
+
+    /// <summary>
+    /// Drives the program's forms: private members by reflection, and the modal dialogs that a
+    /// handler opens answered from a WinForms timer, as a user would answer them.
+    /// </summary>
+    internal static class Ui
+    {
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static T Control<T>(Form form, string name)
+        {
+            return (T)Field(form, name);
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        public static void Load(Form form)
+        {
+            Call(form, "OnLoad", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs action and returns the text of each message box it shows. A message box is
+        /// answered with the first of replies it offers (Yes or OK by default); any other modal
+        /// dialog is handed to dialog, or closed when there is none.
+        /// </summary>
+        public static List<string> Run(Action action, Action<Form> dialog = null, params string[] replies)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            if (replies.Length == 0) replies = new[] { "Yes", "OK" };
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.Visible || !form.Modal || answered.Contains(form)) continue;
+                        answered.Add(form);
+                        if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+                        {
+                            shown.Add((string)Field(form, "msgbox_text"));
+                            Button[] buttons = ((Button[])Field(form, "buttons")).Where(b => b != null).ToArray();
+                            string reply = replies.First(r => buttons.Any(b => b.Text.Replace("&", "") == r));
+                            buttons.First(b => b.Text.Replace("&", "") == reply).PerformClick();
+                        }
+                        else if (dialog != null) dialog(form);
+                        else form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return shown;
+        }
+    }
+}
