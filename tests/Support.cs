@@ -198,3 +198,32 @@ namespace DIS_SCAN.Tests
         }
     }
 }
+
+namespace DIS_SCAN.Tests
+{
+    internal static class Grid
+    {
+        /// <summary>Shows form as the menu does and lets it load.</summary>
+        public static T Open<T>(T form) where T : Form
+        {
+            Assert.Empty(Ui.Run(() => { form.Show(); Application.DoEvents(); }));
+            return form;
+        }
+
+        /// <summary>Clicks a cell as the user does: the handler the designer wires to CellClick.</summary>
+        public static void Click(Form form, string handler, DataGridView grid, string column, int row)
+        {
+            Ui.Call(form, handler, grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
+        }
+
+        public static List<string> Column(DataGridView grid, string column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        public static int RowOf(DataGridView grid, string column, string value)
+        {
+            return Column(grid, column).IndexOf(value);
+        }
+    }
+}

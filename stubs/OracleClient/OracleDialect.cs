@@ -34,6 +34,8 @@ namespace System.Data.OracleClient
             text = Regex.Replace(text, @"\bNUMBER\s*\(", "NUMERIC(", Options);
             text = Regex.Replace(text, @"\bBLOB\b", "BYTEA", Options);
             text = Regex.Replace(text, @"^(\s*ALTER\s+TABLE\s+\S+\s+)MODIFY\s+(\w+)\s+", "$1ALTER COLUMN $2 TYPE ", Options);
+            // Oracle ends a number at a letter ("=0order by"); PostgreSQL 15 wants a space there.
+            text = Regex.Replace(text, @"(?<![\w.])(\d+)(?=[A-Za-z_])", "$1 ");
             text = AliasSubqueries(text);
             return Token.Replace(text, match => literals[int.Parse(match.Groups[1].Value)]);
         }
