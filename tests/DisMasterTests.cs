@@ -54,7 +54,7 @@ namespace DIS_SCAN.Tests
             Ui.Control<DateTimePicker>(form, "txtdatefrom").Value = Day.AddDays(2);
             var reversed = Ui.Run(() => Ui.Call(form, "btnFechDataFromBo_Click", form, EventArgs.Empty));
             Assert.Equal(new[] { "From Date is less or eqal to To date" }, reversed);
-            form.Close();
+            Grid.Close(form);
         }
 
         [Fact]
@@ -91,7 +91,7 @@ namespace DIS_SCAN.Tests
             Ui.Call(form, "btnRefresh_Click", form, EventArgs.Empty);
             Assert.Equal("5", Convert.ToString(Summary(form).Rows[0].Cells["NoofDISEntered"].Value));
             Assert.Equal(5, Pages(form).Rows.Count);
-            form.Close();
+            Grid.Close(form);
         }
 
         /// <summary>The Upload button's path once the user has chosen the file: checkduplicate, then save.</summary>
@@ -129,7 +129,7 @@ namespace DIS_SCAN.Tests
             var attached = Upload(form, "1002", "1", "NOPRIFIX", tiff, "No");
             Assert.Equal(new[] { "File alrady attached with  other DIS No. 1001 Dated : 01-DEC-2026 do you want to add" }, attached);
             Assert.Equal(0L, Db.Scalar("SELECT count(imagedata) FROM dis_scan_detail WHERE toolkit.decrypt(disno)='1002'"));
-            form.Close();
+            Grid.Close(form);
         }
 
         [Fact]
@@ -153,7 +153,7 @@ namespace DIS_SCAN.Tests
             var names = Db.Rows("SELECT toolkit.decrypt(imagefilename) FROM dis_scan_detail WHERE filesize > 0 ORDER BY 1").Select(r => r[0]);
             Assert.Equal(new object[] { "2002.tif", "AB2001.tif", "AB2001_2.tif" }, names);
             Assert.Equal(0, Pages(form).Rows.Count);
-            form.Close();
+            Grid.Close(form);
         }
 
         [Fact]
@@ -172,7 +172,7 @@ namespace DIS_SCAN.Tests
                 dialog => { shown = ((frmImageViewer)dialog).img; dialog.Close(); });
 
             Assert.Equal(image, shown);
-            form.Close();
+            Grid.Close(form);
         }
 
         [Fact]
@@ -188,7 +188,7 @@ namespace DIS_SCAN.Tests
                 frmDisMaster form = OpenMaster();
                 ClickCount(form, "Pendingforverification");
                 var shown = Ui.Run(() => Grid.Click(form, "dataGridView2_CellClick", Pages(form), "Verifydis", 0));
-                form.Close();
+                Grid.Close(form);
                 return shown;
             }
 
@@ -229,7 +229,7 @@ namespace DIS_SCAN.Tests
             Assert.Equal(new object[] { 0m, "01", DBNull.Value, 3m }, rows[0].Take(4));
             Assert.Equal(new object[] { 1m, "02", "05", DBNull.Value }, rows[1].Take(4));
             Assert.Equal(File.ReadAllBytes(replacement), rows[1][4]);
-            form.Close();
+            Grid.Close(form);
         }
 
         [Fact]
@@ -254,7 +254,7 @@ namespace DIS_SCAN.Tests
             SetPages(1);
             Assert.Equal(new object[] { 1m, 2m }, Db.Rows("SELECT pageno FROM dis_scan_detail ORDER BY 1").Select(r => r[0]));
             Assert.Equal(1m, Db.Scalar("SELECT noofpages FROM dis_master"));
-            edit.Close();
+            Grid.Close(edit);
         }
     }
 }

@@ -210,6 +210,12 @@ namespace DIS_SCAN.Tests
             return form;
         }
 
+        /// <summary>Closing may validate the focused box, whose handler can show a message.</summary>
+        public static List<string> Close(Form form)
+        {
+            return Ui.Run(form.Close);
+        }
+
         /// <summary>Clicks a cell as the user does: the handler the designer wires to CellClick.</summary>
         public static void Click(Form form, string handler, DataGridView grid, string column, int row)
         {

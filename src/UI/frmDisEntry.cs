@@ -76,7 +76,7 @@ namespace DIS_SCAN.UI
                 }
                 if (DataAccess.Exist("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(Path.GetFileName(txtfilePath.Text).ToString()) + "'"))
                 {
-                    DialogResult dr = MessageBox.Show("File alrady attached with  other DIS No. " + DataAccess.getstrdata("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(Path.GetFileName(txtfilePath.Text).ToString()) + "'") + " do you want to add", "Message",MessageBoxButtons.YesNo);
+                    DialogResult dr = MessageBox.Show("File alrady attached with  other DIS No. " + DataAccess.getstrdata("SELECT toolkit.decrypt(disno) ||' Dated : '||to_char(entrydate,'dd-MON-yyyy') FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(Path.GetFileName(txtfilePath.Text).ToString()) + "'") + " do you want to add", "Message",MessageBoxButtons.YesNo);
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -86,7 +86,7 @@ namespace DIS_SCAN.UI
                 string qry = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imagefilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','01','',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
                 if (exist == false)
                 {
-                    DataAccess.Excutecomd("insert into " + DataAccess.TNAME("DIS_MASTER") + "(disno) values('" + SqlText(txtdisno.Text) + "')");
+                    DataAccess.Excutecomd("insert into " + DataAccess.TNAME("DIS_MASTER") + "(disno) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'))");
                 
                     DataAccess.insertImage(qry, txtfilePath.Text);
                     BoundDatagrid();
@@ -97,7 +97,7 @@ namespace DIS_SCAN.UI
                     if (exported == true)
                     {
                         j = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and pageno='" + SqlText(txtpageno.Text) + "'");
-                        string qry1 = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,pageno,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imageFilename,filesize,ImageData) values('" + SqlText(txtdisno.Text) + "','" + SqlText(txtpageno.Text) + "',to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','02','" + Reasoncode + "',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
+                        string qry1 = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,pageno,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imageFilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),'" + SqlText(txtpageno.Text) + "',to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','02','" + Reasoncode + "',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
 
                         DataAccess.insertImage(qry1, txtfilePath.Text);
                         BoundDatagrid();
@@ -105,7 +105,7 @@ namespace DIS_SCAN.UI
                     }
                     else
                     {
-                        j = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("dis_scan_detail") + " where DisNo='" + SqlText(txtdisno.Text) + "' and pageno='"+SqlText(txtpageno.Text)+"'");
+                        j = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and pageno='"+SqlText(txtpageno.Text)+"'");
                         j = j - 1;
                         string qry1 = "update " + DataAccess.TNAME("dis_scan_detail") + " set Maker_Userid='" + Variables.usrdet.Userid + "',imagefilename=toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),filesize=:filesize, ImageData=:BlobParameter where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and seqno='" + j + "' and pageno='"+SqlText(txtpageno.Text)+"'";
                         DataAccess.insertImage(qry1, txtfilePath.Text);
@@ -215,7 +215,7 @@ namespace DIS_SCAN.UI
             try
             {
                 frmImageViewer obj = new frmImageViewer();
-                DataTable dt = DataAccess.getTable("select ImageData from "+DataAccess.TNAME("dis_scan_detail")+" where DisNo='" + SqlText(dis) + "' AND SEQNO='" + SqlText(seq) + "' and pageno='"+SqlText(pageno)+"' and prefix='"+SqlText(pre)+"'  order by seqno");
+                DataTable dt = DataAccess.getTable("select ImageData from "+DataAccess.TNAME("dis_scan_detail")+" where toolkit.decrypt(DisNo)='" + SqlText(dis) + "' AND SEQNO='" + SqlText(seq) + "' and pageno='"+SqlText(pageno)+"' and prefix='"+SqlText(pre)+"'  order by seqno");
                 foreach (DataRow row in dt.Rows)
                 {
                     if (!row["ImageData"].Equals(DBNull.Value))
@@ -276,7 +276,7 @@ namespace DIS_SCAN.UI
                 }
                 if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'  and NVL(deleteed,'N')='N'"))
                 {
-                    if (DataAccess.Exist("select * from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'  and  nvl(batchno,'0')!='0' and seqno= (select  max(seqno)  from DIS_SCAN_DETAIL where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and  pageno='"+SqlText(txtpageno.Text)+"' and prefix='"+SqlText(textprefix.Text)+"' )"))
+                    if (DataAccess.Exist("select * from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'  and  nvl(batchno,'0')!='0' and seqno= (select  max(seqno)  from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and  pageno='"+SqlText(txtpageno.Text)+"' and prefix='"+SqlText(textprefix.Text)+"' )"))
                     {
                         exported = true;
                         comboBox1.Visible = true;
@@ -350,15 +350,15 @@ namespace DIS_SCAN.UI
                     return;
                 }
                 Deleted = false;
-                if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  DisNo='" + SqlText(txtdisno.Text) + "' and NVL(deleteed,'N')='Y'"))
+                if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and NVL(deleteed,'N')='Y'"))
                 {
                     Deleted = true;
                     MessageBox.Show("DIS IS DELETED");
                     return;
                 }
-                if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  DisNo='" + SqlText(txtdisno.Text) + "' and NVL(deleteed,'N')='N'"))
+                if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and NVL(deleteed,'N')='N'"))
                 {
-                    if (DataAccess.Exist("select * from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'  and  nvl(batchno,'0')!='0' and seqno= (select  max(seqno)  from DIS_SCAN_DETAIL where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and pageno='"+SqlText(txtpageno.Text)+"'and prefix='"+SqlText(textprefix.Text)+"'  )"))
+                    if (DataAccess.Exist("select * from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'  and  nvl(batchno,'0')!='0' and seqno= (select  max(seqno)  from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and pageno='"+SqlText(txtpageno.Text)+"'and prefix='"+SqlText(textprefix.Text)+"'  )"))
                     {
                         exported = true;
                         comboBox1.Visible = true;
@@ -396,8 +396,8 @@ namespace DIS_SCAN.UI
             {
                 if (txtdisno.Text != string.Empty)
                 {
-                    DataAccess.Excutecomd("Update dis_master set deleteed='Y' where DisNo='" + SqlText(txtdisno.Text) + "'");
-                    DataAccess.Excutecomd("Update DIS_SCAN_DETAIL set deleted='Y' where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'");
+                    DataAccess.Excutecomd("Update " + DataAccess.TNAME("dis_master") + " set deleteed='Y' where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'");
+                    DataAccess.Excutecomd("Update " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " set deleted='Y' where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "'");
                     MessageBox.Show("DIS IS DELETED SUCESSFULLY");
                 }
                

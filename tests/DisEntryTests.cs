@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DIS_SCAN.UI;
+using Xunit;
+
+namespace DIS_SCAN.Tests
+{
+    public class DisEntryTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 12, 2);
+
+        private static frmDisEntry OpenEntry()
+        {
+            return Grid.Open(new frmDisEntry { dt = Day });
+        }
+
+        /// <summary>Types the slip as the user does: the number box's Validated runs checkduplicate.</summary>
+        private static System.Collections.Generic.List<string> Enter(frmDisEntry form, string disno, string page = "1", string prefix = "NOPRIFIX", string file = "")
+        {
+            Ui.Control<TextBox>(form, "txtdisno").Text = disno;
+            Ui.Control<TextBox>(form, "txtpageno").Text = page;
+            Ui.Control<TextBox>(form, "textprefix").Text = prefix;
+            var shown = Ui.Run(() => Ui.Call(form, "txtdisno_Validated", form, EventArgs.Empty));
+            Ui.Control<TextBox>(form, "txtfilePath").Text = file;
+            return shown;
+        }
+
+        private static System.Collections.Generic.List<string> Save(frmDisEntry form)
+        {
+            return Ui.Run(() => Ui.Call(form, "button2_Click", form, EventArgs.Empty));
+        }
+
+        [Fact]
+        public void SaveOfANewSlipStoresMasterAndImageUnderTheEncryptedNumber()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            string tiff = Files.WriteTiff(Files.Folder(), "3001.tif");
+            frmDisEntry form = OpenEntry();
+
+            Enter(form, "3001", file: tiff);
+            Assert.False((bool)Ui.Field(form, "exist"));
+            Assert.Empty(Save(form));
+
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM dis_master WHERE toolkit.decrypt(disno)='3001'"));
+            Assert.Equal(File.ReadAllBytes(tiff), Db.Scalar("SELECT imagedata FROM dis_scan_detail WHERE toolkit.decrypt(disno)='3001' AND maker_userid='MAKER'"));
+            Enter(form, "3001");
+            Assert.True((bool)Ui.Field(form, "exist"));
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void SaveOverAnUnbatchedPageUpdatesItsNewestRow()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            Db.AddSlip("3002", "NOPRIFIX", Day);
+            string tiff = Files.WriteTiff(Files.Folder(), "3002.tif");
+            frmDisEntry form = OpenEntry();
+
+            Enter(form, "3002", file: tiff);
+            Assert.Empty(Save(form));
+
+            object[] row = Db.Rows("SELECT seqno, imagedata, toolkit.decrypt(imagefilename) FROM dis_scan_detail").Single();
+            Assert.Equal(new object[] { 0m, File.ReadAllBytes(tiff), "3002.tif" }, row);
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void SaveOverABatchedPageNeedsAReasonAndAddsAReplacementRow()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            Db.AddSlip("3003", "NOPRIFIX", Day);
+            Db.Scan("3003", 1, Files.Tiff(1), checker: "CHECKER");
+            Db.Exec("UPDATE dis_scan_detail SET batchno=2");
+            string tiff = Files.WriteTiff(Files.Folder(), "3003_new.tif", 7);
+            frmDisEntry form = OpenEntry();
+
+            Enter(form, "3003", file: tiff);
+            Assert.True((bool)Ui.Field(form, "exported"));
+            Assert.Equal(new[] { "Please Select Reason for replacement" }, Save(form));
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM dis_scan_detail"));
+
+            Ui.Control<ComboBox>(form, "comboBox1").Text = "05: Scanned image not legible";
+            Assert.Empty(Save(form));
+
+            var rows = Db.Rows("SELECT seqno, instructiontype, reason_code, pageno, imagedata FROM dis_scan_detail WHERE toolkit.decrypt(disno)='3003' ORDER BY seqno");
+            Assert.Equal(new object[] { 1m, "02", "05", 1m, File.ReadAllBytes(tiff) }, rows[1]);
+            Assert.Equal(2, rows.Count);
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void GridVerifyAndUploadKeepRightsAndMakerChecker()
+        {
+            Db.Reset();
+            Db.AddSlip("3004", "NOPRIFIX", Day);
+            Db.Scan("3004", 1, Files.Tiff(), maker: "MAKER");
+            Db.Exec("UPDATE dis_scan_detail SET batchno=4");
+            System.Collections.Generic.List<string> Click(string user, bool scan, bool verify, string column)
+            {
+                Db.SignIn(user, scan, verify);
+                frmDisEntry form = OpenEntry();
+                DataGridView grid = Ui.Control<DataGridView>(form, "dataGridView1");
+                var shown = Ui.Run(() => Grid.Click(form, "dataGridView1_CellClick", grid, column, 0));
+                Grid.Close(form);
+                return shown;
+            }
+
+            Assert.Equal(new[] { "You have no right to Upload Images" }, Click("CLERK", false, true, "UploadImage"));
+            Assert.Equal(new[] { "You have no right to Verify Images" }, Click("CLERK", true, false, "Verifydis"));
+            Assert.Equal(new[] { "Slip is verified or You are Maker, You Cannot Verify dis" }, Click("MAKER", true, true, "Verifydis"));
+            Assert.Empty(Click("CHECKER", false, true, "Verifydis"));
+            Assert.Equal("CHECKER", Db.Scalar("SELECT checker_userid FROM dis_scan_detail"));
+        }
+
+        [Fact]
+        public void DeleteMarksMasterAndPagesDeleted()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            Db.AddSlip("3005", "NOPRIFIX", Day, pages: 2);
+            frmDisEntry form = OpenEntry();
+            Enter(form, "3005");
+
+            Assert.Equal(new[] { "DIS IS DELETED SUCESSFULLY" }, Ui.Run(() => Ui.Call(form, "btnDelete_Click", form, EventArgs.Empty)));
+
+            Assert.Equal("Y", Db.Scalar("SELECT deleteed FROM dis_master"));
+            Assert.Equal(new object[] { "Y", "Y" }, Db.Rows("SELECT deleted FROM dis_scan_detail").Select(r => r[0]));
+            Assert.Equal(new[] { "DIS IS DELETED" }, Enter(form, "3005", file: Files.WriteTiff(Files.Folder(), "3005.tif")));
+            Assert.Equal(new[] { "DIS IS DELETED" }, Save(form));
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void SaveWithoutNumberOrFileSavesNothing()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            frmDisEntry form = OpenEntry();
+
+            Enter(form, "", file: Files.WriteTiff(Files.Folder(), "none.tif"));
+            Assert.Equal(new[] { "Enter Valid DIS No." }, Save(form));
+            Enter(form, "3006");
+            Assert.Equal(new[] { "Select Valid File Path" }, Save(form));
+
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_master") );
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_scan_detail"));
+            Grid.Close(form);
+        }
+    }
+}
