@@ -262,17 +262,17 @@ namespace DIS_SCAN.UI
             ReportView rpt = new ReportView();
             try
             {
-                if (textBox1.Text != string.Empty)
+                if (textBox1.Text != string.Empty || txtdate.Text != string.Empty)
                 {
                     if (comboBox1.Text != string.Empty)
                     {
                         if (comboBox1.Text == "DIS NO.")
                         {
-                            rpt.filter = " and d.DisNo = '" + SqlText(textBox1.Text) + "'";
+                            rpt.filter = " and toolkit.decrypt(d.DisNo) = '" + SqlText(textBox1.Text) + "'";
                         }
                         else if (comboBox1.Text == "CLIENT ID.")
                         {
-                            rpt.filter = "and  d.clientid like '%" + SqlText(textBox1.Text) + "%'";
+                            rpt.filter = "and  m.clientid like '%" + SqlText(textBox1.Text) + "%'";
                         }
                         else if (comboBox1.Text == "ENTRY DATE")
                         {
@@ -280,7 +280,7 @@ namespace DIS_SCAN.UI
                         }
                         else if (comboBox1.Text == "ClIENT NAME")
                         {
-                            rpt.filter = string.Format(" and d.cl_name like '%" + SqlText(textBox1.Text) + "%'", new string[] { });
+                            rpt.filter = string.Format(" and m.cl_name like '%" + SqlText(textBox1.Text) + "%'", new string[] { });
                         }
                         else if (comboBox1.Text == "BATCH NO")
                         {
