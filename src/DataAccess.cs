@@ -650,9 +650,10 @@ namespace DIS_SCAN
             LogWriter.WriteLog("5");
             byte[] encodedSignedCmsStart = signedCms.Encode();
 
-            string strSignature = Environment.NewLine + "-----BEGIN PKCS7-----" + Environment.NewLine
+            // CR LF, as NSDL's files have it and VeryfiSignature reads it, on any platform.
+            string strSignature = "\r\n" + "-----BEGIN PKCS7-----" + "\r\n"
                 + Convert.ToBase64String(encodedSignedCmsStart, Base64FormattingOptions.InsertLineBreaks)
-                + Environment.NewLine + "-----END PKCS7-----" + Environment.NewLine;
+                + "\r\n" + "-----END PKCS7-----" + "\r\n";
 
             byte[] signatureBlock = System.Text.Encoding.ASCII.GetBytes(strSignature);
             byte[] output = CombineByteArrays(data, signatureBlock);
