@@ -88,5 +88,36 @@ namespace DIS_SCAN.Tests
             Assert.Equal(Files.Tiff(1), entries["000000AB5001-O.0001.tif"]);
             Assert.Equal(1m, Db.Scalar("SELECT batchno FROM dis_batchno"));
         }
+
+        [Fact]
+        public void SignedExportWritesVerifiableSgnFilesWithTheUsersCertificateOnly()
+        {
+            X509Certificate2 mine = Certs.InStore("DIS_SCAN_SIGNER"), other = Certs.InStore("DIS_SCAN_OTHER");
+            try
+            {
+                string folder = Verified("NSDL", mine.SerialNumber);
+
+                var refused = Export(Day, Certs.Pick(other.SerialNumber));
+                Assert.StartsWith("Digital Signature not installed or Digital serial not no found==" + other.SerialNumber, refused.First());
+                Assert.Equal(0m, Db.Scalar("SELECT batchno FROM dis_batchno"));
+
+                Assert.Equal(new[] { "Do you want to export Batch for dis", "Batch  Exported " + folder + "\\" + Batch1 + ".zip" }, Export(Day, Certs.Pick(mine.SerialNumber)));
+
+                var entries = Entries(Path.Combine(folder, Batch1 + ".zip"));
+                byte[] signed = entries["IN300001_AB0000005001_000_1.sgn"];
+                Assert.Equal(Files.Tiff(1), signed.Take(Files.Tiff(1).Length));
+                Assert.Contains("\r\n-----BEGIN PKCS7-----\r\n", Encoding.ASCII.GetString(signed));
+                string file = Path.Combine(folder, "page1.sgn");
+                File.WriteAllBytes(file, signed);
+                Assert.True(DataAccess.VeryfiSignature(file));
+                string line = Encoding.ASCII.GetString(entries[Batch1]).Split(new[] { "\r\n" }, StringSplitOptions.None)[1];
+                Assert.Equal(signed.Length.ToString().PadLeft(10, '0'), line.Substring(30, 10));
+            }
+            finally
+            {
+                Certs.Remove(mine);
+                Certs.Remove(other);
+            }
+        }
     }
 }

@@ -233,3 +233,58 @@ namespace DIS_SCAN.Tests
         }
     }
 }
+
+namespace DIS_SCAN.Tests
+{
+    internal static class Certs
+    {
+        private static void Run(string folder, string program, string arguments)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo(program, arguments) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+
+        /// <summary>
+        /// A new self-signed certificate in Mono's store "MY" of the current user, with its private
+        /// key: certmgr imports the PKCS#12 into "My", whose files are then moved to "MY".
+        /// </summary>
+        public static System.Security.Cryptography.X509Certificates.X509Certificate2 InStore(string name)
+        {
+            string folder = Files.Folder();
+            Run(folder, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 30 -subj /CN=" + name);
+            Run(folder, "openssl", "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            Run(folder, "certmgr", "-add -c -p test My cert.pfx");
+            string certs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "certs");
+            Directory.CreateDirectory(Path.Combine(certs, "MY"));
+            foreach (string file in Directory.GetFiles(Path.Combine(certs, "My")))
+                File.Copy(file, Path.Combine(certs, "MY", Path.GetFileName(file)), true);
+            Directory.Delete(Path.Combine(certs, "My"), true);
+            return new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(folder, "cert.pem"));
+        }
+
+        public static void Remove(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+        {
+            var store = new System.Security.Cryptography.X509Certificates.X509Store("MY", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
+            store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
+            store.Remove(certificate);
+            store.Close();
+        }
+
+        /// <summary>Answers the certificate picker: the entry with that serial, then OK.</summary>
+        public static Action<Form> Pick(string serial)
+        {
+            return dialog =>
+            {
+                ListBox list = dialog.Controls.OfType<ListBox>().Single();
+                list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(item => item.Contains(serial));
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+        }
+    }
+}
