@@ -119,5 +119,79 @@ namespace DIS_SCAN.Tests
                 Certs.Remove(other);
             }
         }
+
+        /// <summary>
+        /// NSDL's answer to batch 1 as frmImportOutfile reads it: a zip named like the batch zip
+        /// holding the answer file (64-character header, a line for each page, PKCS#7 block) and
+        /// each page's signed image NSDL_name.
+        /// </summary>
+        private static string Answer(string folder, X509Certificate2 nsdl, bool tamperPage2 = false)
+        {
+            string[] names = { "IN300001_AB0000005001_000_1.sgn", "IN300001_AB0000005001_001_1.sgn" };
+            StringBuilder body = new StringBuilder("00000001        IN300001  A000002000002" + "20261201NSDLUSER         ");
+            for (int page = 0; page < 2; page++)
+                body.Append("\r\n").Append("00000001" + "0000000" + (page + 1) + "01AB0000005001A" + "E0000" + page + "      " + "      " + "NSDL000000000" + (page + 1) + names[page] + " ");
+            string zip = Path.Combine(folder, Batch1 + ".zip");
+            using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                void Add(string name, byte[] bytes)
+                {
+                    using (Stream entry = archive.CreateEntry(name).Open()) entry.Write(bytes, 0, bytes.Length);
+                }
+                Add(Batch1, DataAccess.Sign(Encoding.ASCII.GetBytes(body.ToString()), nsdl));
+                for (int page = 0; page < 2; page++)
+                {
+                    byte[] signed = DataAccess.Sign(Files.Tiff(11 + page), nsdl);
+                    if (tamperPage2 && page == 1) signed[100] ^= 0xff;
+                    Add("NSDL_" + names[page], signed);
+                }
+            }
+            return zip;
+        }
+
+        private static List<string> Import(string zip, string batchno)
+        {
+            frmImportOutfile form = Grid.Open(new frmImportOutfile());
+            Ui.Control<TextBox>(form, "txtfilePath").Text = zip;
+            Ui.Control<TextBox>(form, "txtbatchnoout").Text = batchno;
+            var shown = Ui.Run(() => Ui.Call(form, "btnImport_Click", form, EventArgs.Empty));
+            Grid.Close(form);
+            return shown;
+        }
+
+        [Fact]
+        public void ImportOfNsdlsAnswerStoresResultsImagesAndSignature()
+        {
+            string folder = Verified();
+            Db.Exec("UPDATE dis_scan_detail SET batchno=1 WHERE toolkit.decrypt(disno)='5001'");
+            string zip = Answer(folder, Certs.Signer("NSDL_TEST"));
+
+            Assert.Equal(new[] { "Batch Imported Sucessfully" }, Import(zip, "00000001"));
+
+            var pages = Db.Rows("SELECT arflag, errorcode1, seqnobydivs, nsdl_filesize, nsdl_image, nsdl_hashkey = md5(nsdl_image), toolkit.decrypt(nsdl_imagename) FROM dis_scan_detail WHERE batchno=1 ORDER BY pageno");
+            var answer = Entries(zip);
+            Assert.Equal(new object[] { "A", "E00001", "NSDL0000000002", (decimal)answer["NSDL_IN300001_AB0000005001_001_1.sgn"].Length }, pages[1].Take(4));
+            Assert.Equal(answer["NSDL_IN300001_AB0000005001_000_1.sgn"], pages[0][4]);
+            Assert.Equal(new object[] { true, "NSDL_IN300001_AB0000005001_000_1.sgn" }, pages[0].Skip(5));
+            object[] master = Db.Rows("SELECT batchno, dpid, arflag, totatlnoofrec, acceptedrec, batchdate, userid, outfile, digital_sig FROM dis_master_out").Single();
+            Assert.Equal(new object[] { 1m, "IN300001", "A", 2m, 2m, Day, "NSDLUSER", answer[Batch1] }, master.Take(8));
+            string block = Encoding.ASCII.GetString(answer[Batch1]).Split(new[] { "-----BEGIN PKCS7-----" }, StringSplitOptions.None)[1].Split('-')[0];
+            Assert.Equal(Convert.FromBase64String(block), master[8]);
+        }
+
+        [Fact]
+        public void ImportRefusesUnknownBatchesAndUnverifiedImagesBeforeWriting()
+        {
+            string folder = Verified();
+            Db.Exec("UPDATE dis_scan_detail SET batchno=1 WHERE toolkit.decrypt(disno)='5001'");
+            string zip = Answer(folder, Certs.Signer("NSDL_TEST"), tamperPage2: true);
+
+            Assert.Equal(new[] { "Invalid Batch No." }, Import(zip, "00000002"));
+            var shown = Import(zip, "00000001");
+
+            Assert.StartsWith("digital sign not matched in this record 00000001000000020", shown.Single());
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_master_out"));
+            Assert.Equal(0L, Db.Scalar("SELECT count(arflag) + count(nsdl_image) FROM dis_scan_detail"));
+        }
     }
 }

@@ -19,5 +19,20 @@ namespace DIS_SCAN.Tests
             Assert.Contains("Licence not activated", shown);
             Assert.False(File.Exists("DIS.INI"));
         }
+
+        [Fact]
+        public void SignInTakesRightsFromDisSecurityAndTheCertificateSerial()
+        {
+            Db.Reset("CDSL");
+            Db.Exec("INSERT INTO dis_security VALUES ('MAKER','YN'), ('CHECKER','NY')");
+            Db.Exec("UPDATE dis_batchno SET cert_serialno='0A1B'");
+
+            UI.frmLogin.SignIn("MAKER");
+            Assert.Equal(new object[] { "MAKER", true, false, "CDSL", "0A1B" }, new object[] { Variables.usrdet.Userid, Variables.usrdet.scan, Variables.usrdet.verify, Variables.usrdet.Exchange, Variables.usrdet.certserialno });
+            UI.frmLogin.SignIn("CHECKER");
+            Assert.Equal(new[] { false, true }, new[] { Variables.usrdet.scan, Variables.usrdet.verify });
+            UI.frmLogin.SignIn("STRANGER");
+            Assert.Equal(new[] { false, false }, new[] { Variables.usrdet.scan, Variables.usrdet.verify });
+        }
     }
 }

@@ -250,15 +250,28 @@ namespace DIS_SCAN.Tests
             }
         }
 
-        /// <summary>
-        /// A new self-signed certificate in Mono's store "MY" of the current user, with its private
-        /// key: certmgr imports the PKCS#12 into "My", whose files are then moved to "MY".
-        /// </summary>
-        public static System.Security.Cryptography.X509Certificates.X509Certificate2 InStore(string name)
+        /// <summary>A new self-signed certificate and its private key, as cert.pem and cert.pfx (password test) in folder.</summary>
+        private static string Create(string name)
         {
             string folder = Files.Folder();
             Run(folder, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 30 -subj /CN=" + name);
             Run(folder, "openssl", "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            return folder;
+        }
+
+        /// <summary>A new certificate with its private key, to sign with in the test itself.</summary>
+        public static System.Security.Cryptography.X509Certificates.X509Certificate2 Signer(string name)
+        {
+            return new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(Create(name), "cert.pfx"), "test");
+        }
+
+        /// <summary>
+        /// A new certificate in Mono's store "MY" of the current user, with its private key:
+        /// certmgr imports the PKCS#12 into "My", whose files are then moved to "MY".
+        /// </summary>
+        public static System.Security.Cryptography.X509Certificates.X509Certificate2 InStore(string name)
+        {
+            string folder = Create(name);
             Run(folder, "certmgr", "-add -c -p test My cert.pfx");
             string certs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "certs");
             Directory.CreateDirectory(Path.Combine(certs, "MY"));
