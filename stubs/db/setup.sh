@@ -8,6 +8,8 @@ port=5433
 password=${DIS_DB_PASSWORD:-sysadm}
 if ! pg_isready -q -h 127.0.0.1 -p "$port"; then
     pg_lsclusters -h | awk '{print $2}' | grep -qx dis || pg_createcluster 15 dis -p "$port" >/dev/null
+    # A server that was killed leaves its socket lock behind; nothing answers on the port now.
+    rm -f "/var/run/postgresql/.s.PGSQL.$port.lock"
     pg_ctlcluster 15 dis start
     for _ in $(seq 30); do pg_isready -q -h 127.0.0.1 -p "$port" && break; sleep 1; done
 fi
