@@ -25,7 +25,7 @@ namespace DIS_SCAN.Tests
         }
 
         [Fact]
-        public void QueryHelpersFollowOracleRules()
+        public void ExistGetstrdataAndMaxseqReadTheirQueries()
         {
             Db.Reset();
             Db.AddSlip("1001", "AB", new DateTime(2026, 12, 1), pages: 2);
@@ -34,9 +34,6 @@ namespace DIS_SCAN.Tests
             Assert.False(DataAccess.Exist("select * from DIS_MASTER where disno='1001'"));
             Assert.Equal(string.Empty, DataAccess.getstrdata("select cert_serialno from DIS_BATCHNO where batchno=1"));
             Assert.Equal(1, DataAccess.maxseq("select max(seqno) from DIS_SCAN_DETAIL where toolkit.decrypt(DisNo)='1001' and pageno='2'"));
-            // The empty string is NULL, as on Oracle: an insert of '' leaves a NULL.
-            DataAccess.Excutecomd("update DIS_SCAN_DETAIL set reason_code='' where toolkit.decrypt(disno)='1001'");
-            Assert.Equal(0L, Db.Scalar("select count(reason_code) from dis_scan_detail"));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace System.Data.OracleClient
 {
     public enum OracleType { Blob, Int32 }
 
-    public sealed class OracleConnection : IDisposable
+    public sealed class OracleConnection
     {
         private readonly string npgsqlConnectionString;
 
@@ -48,11 +48,6 @@ namespace System.Data.OracleClient
             State = ConnectionState.Closed;
         }
 
-        public void Dispose()
-        {
-            Close();
-        }
-
         internal NpgsqlConnection Connect()
         {
             NpgsqlConnection server = new NpgsqlConnection(npgsqlConnectionString);
@@ -84,7 +79,7 @@ namespace System.Data.OracleClient
         }
     }
 
-    public sealed class OracleCommand : IDisposable
+    public sealed class OracleCommand
     {
         private readonly string commandText;
 
@@ -114,8 +109,6 @@ namespace System.Data.OracleClient
         {
             return new OracleDataReader(Run(command => OracleDataAdapter.Load(command)));
         }
-
-        public void Dispose() { }
 
         internal T Run<T>(Func<NpgsqlCommand, T> work)
         {
@@ -147,7 +140,7 @@ namespace System.Data.OracleClient
     }
 
     /// <summary>The rows are read in full when the command runs, so the reader holds no connection.</summary>
-    public sealed class OracleDataReader : IDisposable
+    public sealed class OracleDataReader
     {
         private readonly DataTable table;
 
@@ -160,8 +153,6 @@ namespace System.Data.OracleClient
         {
             get { return table.Rows.Count > 0; }
         }
-
-        public void Dispose() { }
     }
 
     public sealed class OracleDataAdapter
