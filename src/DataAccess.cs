@@ -503,11 +503,11 @@ namespace DIS_SCAN
             }
             if ( !Exist("select COLUMN_NAME from cols where table_name='" + TNAME("DIS_EPASS_IMPORT") + "' AND COLUMN_NAME='FILENAME'"))
             {
-                Excutecomd("alter table " + TNAME("DIS_EPASS_IMPORT") + " add FILENAME VARCHA2(40)");
+                Excutecomd("alter table " + TNAME("DIS_EPASS_IMPORT") + " add FILENAME VARCHAR2(40)");
             }
             if (!Exist("select COLUMN_NAME from cols where table_name='" + TNAME("DIS_EPASS_IMPORT") + "' AND COLUMN_NAME='ERRORCODE'"))
             {
-                Excutecomd("alter table " + TNAME("DIS_EPASS_IMPORT") + " add ERRORCODE VARCHA2(10)");
+                Excutecomd("alter table " + TNAME("DIS_EPASS_IMPORT") + " add ERRORCODE VARCHAR2(10)");
             }
 
 

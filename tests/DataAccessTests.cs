@@ -19,6 +19,8 @@ namespace DIS_SCAN.Tests
             foreach (string column in new[] { "IMAGEFILENAME", "HASHKEY", "PREFIX", "NSDL_IMAGE", "NSDL_HASHKEY", "NSDL_IMAGENAME", "NSDL_FILESIZE" })
                 Assert.True(DataAccess.Exist("select column_name from cols where table_name='DIS_SCAN_DETAIL' and column_name='" + column + "'"), column);
             Assert.True(DataAccess.Exist("select column_name from cols where table_name='DIS_SCAN_DETAIL' and column_name='BATCHNO' and data_precision=10"));
+            foreach (string column in new[] { "FILENAME", "ERRORCODE" })
+                Assert.True(DataAccess.Exist("select column_name from cols where table_name='DIS_EPASS_IMPORT' and column_name='" + column + "'"), column);
             Assert.Equal(1L, Db.Scalar("select count(*) from dis_batchno"));
             Assert.Equal("0", DataAccess.getstrdata("select batchno from DIS_BATCHNO"));
             Assert.Equal(100, Convert.ToInt32(Db.Scalar("select character_maximum_length from information_schema.columns where table_name='dis_batchno' and column_name='cert_serialno'")));

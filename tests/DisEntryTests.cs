@@ -32,6 +32,16 @@ namespace DIS_SCAN.Tests
             return Ui.Run(() => Ui.Call(form, "button2_Click", form, EventArgs.Empty));
         }
 
+        /// <summary>Page 1 of slip disno, verified and already sent in batch 2; MAKER signed in.</summary>
+        private static void Batched(string disno, string prefix)
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            Db.AddSlip(disno, prefix, Day);
+            Db.Scan(disno, 1, Files.Tiff(1), checker: "CHECKER");
+            Db.Exec("UPDATE dis_scan_detail SET batchno=2");
+        }
+
         [Fact]
         public void SaveOfANewSlipStoresMasterAndImageUnderTheEncryptedNumber()
         {
@@ -71,11 +81,7 @@ namespace DIS_SCAN.Tests
         [Fact]
         public void SaveOverABatchedPageNeedsAReasonAndAddsAReplacementRow()
         {
-            Db.Reset();
-            Db.SignIn("MAKER", true, false);
-            Db.AddSlip("3003", "NOPRIFIX", Day);
-            Db.Scan("3003", 1, Files.Tiff(1), checker: "CHECKER");
-            Db.Exec("UPDATE dis_scan_detail SET batchno=2");
+            Batched("3003", "NOPRIFIX");
             string tiff = Files.WriteTiff(Files.Folder(), "3003_new.tif", 7);
             frmDisEntry form = OpenEntry();
 
@@ -90,6 +96,71 @@ namespace DIS_SCAN.Tests
             var rows = Db.Rows("SELECT seqno, instructiontype, reason_code, pageno, imagedata FROM dis_scan_detail WHERE toolkit.decrypt(disno)='3003' ORDER BY seqno");
             Assert.Equal(new object[] { 1m, "02", "05", 1m, File.ReadAllBytes(tiff) }, rows[1]);
             Assert.Equal(2, rows.Count);
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void GridUploadOverAnExportedPageWithAPrefixAddsAReplacementRow()
+        {
+            Batched("3007", "KX");
+            string tiff = Files.WriteTiff(Files.Folder(), "3007_new.tif", 7);
+            frmDisEntry form = OpenEntry();
+            Ui.Control<ComboBox>(form, "comboBox1").Text = "05: Scanned image not legible";
+
+            Assert.Empty(Ui.Run(() => Grid.Click(form, "dataGridView1_CellClick", Ui.Control<DataGridView>(form, "dataGridView1"), "UploadImage", 0), Ui.ChooseFile(tiff)));
+
+            var rows = Db.Rows("SELECT seqno, instructiontype, reason_code, batchno, imagedata FROM dis_scan_detail ORDER BY seqno");
+            Assert.Equal(new object[] { 0m, "01", DBNull.Value, 2m, Files.Tiff(1) }, rows[0]);
+            Assert.Equal(new object[] { 1m, "02", "05", DBNull.Value, File.ReadAllBytes(tiff) }, rows[1]);
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void ReplacementOfAPrefixedPageIsListedForTheChecker()
+        {
+            Batched("3008", "KX");
+            frmDisEntry form = OpenEntry();
+            Enter(form, "3008", prefix: "KX", file: Files.WriteTiff(Files.Folder(), "3008_new.tif", 7));
+            Ui.Control<ComboBox>(form, "comboBox1").Text = "01: Wrong mapping of DIS image";
+            Assert.Empty(Save(form));
+            Grid.Close(form);
+
+            frmDisMaster master = Grid.Open(new frmDisMaster());
+            Assert.Equal("1", Convert.ToString(Ui.Control<DataGridView>(master, "dataGridView1").Rows[0].Cells["Pendingforverification"].Value));
+            Grid.Close(master);
+        }
+
+        [Fact]
+        public void NewSlipCanBeScannedAgainOnItsPage()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            frmDisEntry form = OpenEntry();
+            Enter(form, "3009", file: Files.WriteTiff(Files.Folder(), "3009.tif", 1));
+            Assert.Empty(Save(form));
+
+            string rescan = Files.WriteTiff(Files.Folder(), "3009_again.tif", 2);
+            Enter(form, "3009", file: rescan);
+            Assert.Empty(Save(form));
+
+            Assert.Equal(new object[] { 1m, File.ReadAllBytes(rescan) }, Db.Rows("SELECT pageno, imagedata FROM dis_scan_detail").Single());
+            Grid.Close(form);
+        }
+
+        [Fact]
+        public void NewSlipWithARefusedFileWritesNothing()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            string png = Path.Combine(Files.Folder(), "3010.png");
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(4, 4))
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            frmDisEntry form = OpenEntry();
+
+            Enter(form, "3010", file: png);
+            Assert.Equal(new[] { "Your file is Not in tiff" }, Save(form));
+
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_master"));
             Grid.Close(form);
         }
 

@@ -58,6 +58,24 @@ namespace DIS_SCAN.Tests
         }
 
         [Fact]
+        public void FetchStaysEnabledAfterARefusedRangeOrNoSlips()
+        {
+            Db.Reset();
+            Db.SignIn("MAKER", true, false);
+            frmDisMaster form = OpenMaster();
+            Button fetch = Ui.Control<Button>(form, "btnFechDataFromBo");
+            Ui.Control<DateTimePicker>(form, "txtdatefrom").Value = Day.AddDays(1);
+            Ui.Control<DateTimePicker>(form, "txtdateto").Value = Day;
+
+            Assert.Equal(new[] { "From Date is less or eqal to To date" }, Ui.Run(() => Ui.Call(form, "btnFechDataFromBo_Click", form, EventArgs.Empty)));
+            Assert.True(fetch.Enabled);
+            Ui.Control<DateTimePicker>(form, "txtdatefrom").Value = Day;
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btnFechDataFromBo_Click", form, EventArgs.Empty)));
+            Assert.True(fetch.Enabled);
+            Grid.Close(form);
+        }
+
+        [Fact]
         public void SummaryCountsOpenTheirPagesAndSearchFilters()
         {
             Db.Reset();

@@ -90,6 +90,31 @@ namespace DIS_SCAN.Tests
         }
 
         [Fact]
+        public void ExportReadsAFetchedSlipWithoutPrefixAsNoPrefix()
+        {
+            var zips = new Dictionary<string, Dictionary<string, byte[]>>();
+            foreach (string exchange in new[] { "NSDL", "CDSL" })
+            {
+                Db.Reset(exchange);
+                Db.SignIn("EXPORTER", false, false, exchange);
+                Db.AddSlip("730052", "NOPRIFIX", Day, dptype: exchange);
+                Db.AddSlip("4410035", null, Day, dptype: exchange);
+                Db.Scan("730052", 1, Files.Tiff(1), checker: "CHECKER");
+                Db.Scan("4410035", 1, Files.Tiff(2), checker: "CHECKER");
+                string folder = Files.Folder();
+                Db.Exec("UPDATE dis_batchno SET exppath=@p0", folder);
+
+                Assert.StartsWith("Batch  Exported", Export(Day).Last());
+                zips[exchange] = Entries(Path.Combine(folder, Batch1 + (exchange == "CDSL" ? "_CDSL.zip" : ".zip")));
+                Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM dis_scan_detail WHERE hashkey = md5(imagedata)"));
+            }
+
+            Assert.Equal(new[] { Batch1, "IN300001_0000730052_000_1.tiff", "IN300001_0004410035_000_1.tiff" }, zips["NSDL"].Keys.OrderBy(k => k));
+            Assert.Contains("0000730052  ", Encoding.ASCII.GetString(zips["NSDL"][Batch1]));
+            Assert.Equal(new[] { "000000730052-O.0001.tif", "000004410035-O.0001.tif" }, zips["CDSL"].Keys.OrderBy(k => k));
+        }
+
+        [Fact]
         public void SignedExportWritesVerifiableSgnFilesWithTheUsersCertificateOnly()
         {
             X509Certificate2 mine = Certs.InStore("DIS_SCAN_SIGNER"), other = Certs.InStore("DIS_SCAN_OTHER");

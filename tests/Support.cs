@@ -161,6 +161,16 @@ namespace DIS_SCAN.Tests
             Call(form, "OnLoad", EventArgs.Empty);
         }
 
+        /// <summary>Answers an OpenFileDialog as a user does: types path as the file name and clicks Open.</summary>
+        public static Action<Form> ChooseFile(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+        }
+
         /// <summary>
         /// Runs action and returns the text of each message box it shows. A message box is
         /// answered with the first of replies it offers (Yes or OK by default); any other modal

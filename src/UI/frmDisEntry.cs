@@ -83,12 +83,12 @@ namespace DIS_SCAN.UI
                     }
 
                 }
-                string qry = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imagefilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','01','',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
+                string qry = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,pageno,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imagefilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),'" + SqlText(txtpageno.Text) + "',to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','01','',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
                 if (exist == false)
                 {
+                    DataAccess.insertImage(qry, txtfilePath.Text);
                     DataAccess.Excutecomd("insert into " + DataAccess.TNAME("DIS_MASTER") + "(disno) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'))");
                 
-                    DataAccess.insertImage(qry, txtfilePath.Text);
                     BoundDatagrid();
                     Clear();
                 }
@@ -97,7 +97,7 @@ namespace DIS_SCAN.UI
                     if (exported == true)
                     {
                         j = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("dis_scan_detail") + " where toolkit.decrypt(DisNo)='" + SqlText(txtdisno.Text) + "' and pageno='" + SqlText(txtpageno.Text) + "'");
-                        string qry1 = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,pageno,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,imageFilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),'" + SqlText(txtpageno.Text) + "',to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','02','" + Reasoncode + "',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
+                        string qry1 = "insert into " + DataAccess.TNAME("dis_scan_detail") + "(DisNo,pageno,EntryDate,Maker_Userid,seqno,instructiontype,Reason_code,prefix,imageFilename,filesize,ImageData) values(toolkit.encrypt('" + SqlText(txtdisno.Text) + "'),'" + SqlText(txtpageno.Text) + "',to_date('" + txtEntrydate.Text + "','dd-MON-yyyy'),'" + Variables.usrdet.Userid + "','" + j.ToString() + "','02','" + Reasoncode + "','" + SqlText(textprefix.Text) + "',toolkit.encrypt('" + SqlText(Path.GetFileName(txtfilePath.Text)) + "'),:filesize, :BlobParameter )";
 
                         DataAccess.insertImage(qry1, txtfilePath.Text);
                         BoundDatagrid();
@@ -196,6 +196,7 @@ namespace DIS_SCAN.UI
                         openFileDialog1 = null;
                         txtdisno.Text = dataGridView1.Rows[e.RowIndex].Cells["DisNo"].Value.ToString();
                         txtpageno.Text = dataGridView1.Rows[e.RowIndex].Cells["pageno"].Value.ToString();
+                        textprefix.Text = dataGridView1.Rows[e.RowIndex].Cells["Prefix"].Value.ToString();
                         checkduplicate();
                         save();
                     }

@@ -142,6 +142,10 @@ namespace DIS_SCAN.UI
             {
                 MessageBox.Show(ex.Message);
             }
+            finally
+            {
+                btnFechDataFromBo.Enabled = true;
+            }
 
         }
 

@@ -141,7 +141,7 @@ namespace DIS_SCAN.UI
                          // This picks the latest scan (highest SEQNO) of each page. It drops
                          // empty, deleted, already batched and unchecked rows, and keeps only
                          // those entered on the chosen date.
-                         DataTable dt = DataAccess.getTable(@"select  toolkit.decrypt(m.DISNO) DISNO,M.INSTRUCTIONTYPE,M.FILESIZE,NVL(TO_CHAR(M.REASON_CODE,'00'),'  ')REASON_CODE,m.SEQNO,m.pageno,m.IMAGEDATA,NVL(m.prefix,'NOPREFIX')prefix  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
+                         DataTable dt = DataAccess.getTable(@"select  toolkit.decrypt(m.DISNO) DISNO,M.INSTRUCTIONTYPE,M.FILESIZE,NVL(TO_CHAR(M.REASON_CODE,'00'),'  ')REASON_CODE,m.SEQNO,m.pageno,m.IMAGEDATA,NVL(m.prefix,'NOPRIFIX')prefix  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
                                 (Select disno,max(seqno) seqno,pageno  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" group by disno,pageno)s where 
                              m.disno=s.disno and m.seqno=s.seqno and m.pageno=s.pageno and
                              nvl(m.filesize,'0')!='0' and NVL(m.deleted,'N')!='Y' and nvl(m.batchno,'0')='0' and nvl(m.checker_userid,'x')!='x' and 
@@ -156,7 +156,7 @@ namespace DIS_SCAN.UI
 
                                  DetailRecord drec = new DetailRecord();
                                  drec.BatchNumber = hrec.BatchNo;
-                                 if (dr1["PREFIX"].ToString() != "NOPREFIX")
+                                 if (dr1["PREFIX"].ToString() != "NOPRIFIX")
                                  {
                                      // The serial is 12 characters: a two-character prefix and
                                      // then DISNO zero-padded to 10. Prefix "A" with DISNO "12345"
@@ -277,10 +277,10 @@ namespace DIS_SCAN.UI
                              
                              hrec.BatchNo = Convert.ToInt32(DataAccess.getstrdata("select BATCHNO from " + DataAccess.TNAME("DIS_BATCHNO"))) + 1;
 
-                             // For CDSL a missing prefix reads as "PREFIX". No header or detail
-                             // file is written, and images are copied as they are, even when
-                             // signing is checked.
-                             DataTable dt1 = DataAccess.getTable(@"select  toolkit.decrypt(m.DISNO) DISNO,M.INSTRUCTIONTYPE,M.FILESIZE,NVL(TO_CHAR(M.REASON_CODE,'00'),'  ')REASON_CODE,m.SEQNO,m.pageno,m.IMAGEDATA,NVL(m.prefix,'PREFIX')prefix  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
+                             // A missing prefix reads as "NOPRIFIX", as fetched slips store it. No
+                             // header or detail file is written, and images are copied as they
+                             // are, even when signing is checked.
+                             DataTable dt1 = DataAccess.getTable(@"select  toolkit.decrypt(m.DISNO) DISNO,M.INSTRUCTIONTYPE,M.FILESIZE,NVL(TO_CHAR(M.REASON_CODE,'00'),'  ')REASON_CODE,m.SEQNO,m.pageno,m.IMAGEDATA,NVL(m.prefix,'NOPRIFIX')prefix  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
                                 (Select disno,max(seqno) seqno,pageno  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" group by disno,pageno)s where 
                              m.disno=s.disno and m.seqno=s.seqno and m.pageno=s.pageno and
                              nvl(m.filesize,'0')!='0' and NVL(m.deleted,'N')!='Y' and nvl(m.batchno,'0')='0' and nvl(m.checker_userid,'x')!='x'and m.entrydate=to_date('" + txtExportdate.Text + "','dd-MON-yyyy')");
@@ -295,7 +295,7 @@ namespace DIS_SCAN.UI
                                      
 
                                      
-                                     if (dr1["PREFIX"].ToString() != "PREFIX")
+                                     if (dr1["PREFIX"].ToString() != "NOPRIFIX")
                                      {
                                          // The prefix and DISNO are joined without padding.
                                          drec.DISSerialNo = dr1["PREFIX"] + dr1["DISNO"].ToString();
@@ -387,7 +387,7 @@ namespace DIS_SCAN.UI
                 // The row is found by the decrypted DISNO, the same value the export query
                 // returned.
                 DataTable bytdt = DataAccess.getTable(@"select ImageData from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" 
-                    where toolkit.decrypt(DisNo)='" + dis + "' AND SEQNO='" + seq + "' and pageno='" + pageno + "' and NVL(prefix,'PREFIX')='"+prefix+"' order by seqno");
+                    where toolkit.decrypt(DisNo)='" + dis + "' AND SEQNO='" + seq + "' and pageno='" + pageno + "' and NVL(prefix,'NOPRIFIX')='"+prefix+"' order by seqno");
 
                 string str;
                 foreach (DataRow dr in bytdt.Rows)
@@ -397,7 +397,7 @@ namespace DIS_SCAN.UI
                         // The MD5 is taken over the stored image bytes. Rows without an image keep
                         // their old hash.
                         str = MD5Password.getMd5Hash((byte[])dr["ImageData"]);
-                        DataAccess.Excutecomd("update " + DataAccess.TNAME("DIS_SCAN_DETAIL") + "  set hashkey='" + str + "' where toolkit.decrypt(DisNo)='" + dis + "' AND SEQNO='" + seq + "' and pageno='" + pageno + "' and NVL(prefix,'PREFIX')='"+prefix+"'");
+                        DataAccess.Excutecomd("update " + DataAccess.TNAME("DIS_SCAN_DETAIL") + "  set hashkey='" + str + "' where toolkit.decrypt(DisNo)='" + dis + "' AND SEQNO='" + seq + "' and pageno='" + pageno + "' and NVL(prefix,'NOPRIFIX')='"+prefix+"'");
                     }
                 }
             }
