@@ -248,15 +248,16 @@ namespace DIS_SCAN.Tests
 {
     internal static class Certs
     {
-        private static void Run(string folder, string program, string arguments)
+        private static string Run(string folder, string program, string arguments)
         {
             var start = new System.Diagnostics.ProcessStartInfo(program, arguments) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (var process = System.Diagnostics.Process.Start(start))
             {
-                process.StandardOutput.ReadToEnd();
+                string output = process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 Assert.Equal(0, process.ExitCode);
+                return output;
             }
         }
 
@@ -264,7 +265,19 @@ namespace DIS_SCAN.Tests
         private static string Create(string name)
         {
             string folder = Files.Folder();
-            Run(folder, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 30 -subj /CN=" + name);
+            // Mono's store drops the CRT parts of a key whose private exponent is shorter than
+            // 256 bytes, and then cannot sign with it: such a key is made again.
+            int length;
+            do
+            {
+                Run(folder, "openssl", "genrsa -out key.pem 2048");
+                string text = Run(folder, "openssl", "rsa -in key.pem -noout -text");
+                string exponent = text.Substring(text.IndexOf("privateExponent:") + 16);
+                exponent = exponent.Substring(0, exponent.IndexOf("prime1:")).Trim();
+                length = exponent.Count(Uri.IsHexDigit) / 2 - (exponent.StartsWith("00:") ? 1 : 0);
+            }
+            while (length < 256);
+            Run(folder, "openssl", "req -x509 -new -key key.pem -out cert.pem -days 30 -subj /CN=" + name);
             Run(folder, "openssl", "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
             return folder;
         }
