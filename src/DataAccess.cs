@@ -196,7 +196,7 @@ namespace DIS_SCAN
 
         public static void  Excutecomd(string cm)
         {
-            cm.Replace(";", "");
+            cm = cm.Replace(";", "");
             OracleCommand cmd = new OracleCommand(cm, GetConnection());
 
             try
@@ -213,8 +213,8 @@ namespace DIS_SCAN
         }
         public static void insertupdate(string cm, string cm1)
         {
-            cm.Replace(";","");
-            cm1.Replace(";", "");
+            cm = cm.Replace(";","");
+            cm1 = cm1.Replace(";", "");
             OracleCommand cmd = new OracleCommand(cm, GetConnection ());
             int i = 0;        
 
@@ -239,10 +239,10 @@ namespace DIS_SCAN
 
         public static OracleDataReader getrd(string cm)
         {
-            cm.Replace(";", "");
+            cm = cm.Replace(";", "");
             OracleConnection cn = GetConnection();
             OracleCommand cmd = new OracleCommand(cm, cn);
-            return cmd.ExecuteReader();
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
            
 
         }
@@ -279,7 +279,7 @@ namespace DIS_SCAN
         public static DataTable getTable(string cm)
         {
 
-            cm.Replace(";", "");
+            cm = cm.Replace(";", "");
             DataSet dt = new DataSet();
             OracleDataAdapter da = new OracleDataAdapter(cm, GetConnection());
             try
@@ -295,7 +295,7 @@ namespace DIS_SCAN
         }
         public static string getstrdata(string cm)
         {
-            cm.Replace(";", "");
+            cm = cm.Replace(";", "");
             string str="";
             OracleCommand cmd = new OracleCommand(cm, GetConnection());
             try
@@ -332,8 +332,8 @@ namespace DIS_SCAN
         }
         public static void CreateTable(string cm, string cm1)
         {
-            cm.Replace(";", "");
-            cm1.Replace(";", "");
+            cm = cm.Replace(";", "");
+            cm1 = cm1.Replace(";", "");
             OracleCommand cmd = new OracleCommand(cm, GetConnection());
 
 
@@ -343,9 +343,11 @@ namespace DIS_SCAN
 
                 if (!oraReader.HasRows)
                 {
+                    cmd.Connection.Close();
                     cmd = new OracleCommand(cm1, GetConnection());
                     cmd.ExecuteNonQuery();
                 }
+                cmd.Connection.Close();
 
             }
             catch (Exception ex)
@@ -358,8 +360,8 @@ namespace DIS_SCAN
 
         public static void insertDatainTable(string cm, string cm1)
         {
-            cm.Replace(";", "");
-            cm1.Replace(";", "");
+            cm = cm.Replace(";", "");
+            cm1 = cm1.Replace(";", "");
             OracleCommand cmd = new OracleCommand(cm, GetConnection());
 
 
@@ -369,9 +371,11 @@ namespace DIS_SCAN
 
                 if (!oraReader.HasRows)
                 {
+                    cmd.Connection.Close();
                     cmd = new OracleCommand(cm1, GetConnection());
                     cmd.ExecuteNonQuery();
                 }
+                cmd.Connection.Close();
 
             }
             catch (Exception ex)
@@ -453,7 +457,7 @@ namespace DIS_SCAN
             {
                 Excutecomd("create table " + TNAME("DIS_STATS") + " (userid varchar2(50),adate varchar2(50),dptype varchar2(20),ddate varchar2(35),stat varchar2(35))");
             }
-            if (!Exist("select COLUMN_NAME from cols where table_name='" + TNAME("DIS_STATS") + "' AND COLUMN_NAME='STAT'"))
+            if (Exist("select COLUMN_NAME from cols where table_name='" + TNAME("DIS_STATS") + "' AND COLUMN_NAME='STAT'"))
             {
                 Excutecomd("alter table " + TNAME("DIS_STATS") + " MODIFY STAT VARCHAR2(128)");
             }
@@ -522,8 +526,8 @@ namespace DIS_SCAN
                 {
                     FileStream fs;
                     fs = new FileStream(imagepath, FileMode.Open,FileAccess.Read);
-                    Image imag = Image.FromStream(fs);
-                 
+                    using (fs)
+                    using (Image imag = Image.FromStream(fs))
                     if (imag.RawFormat.Guid.ToString() == ImageFormat.Tiff.Guid.ToString())
                     {
                         fs.Seek(0, SeekOrigin.Begin);
@@ -678,7 +682,7 @@ namespace DIS_SCAN
             // Explicitly setting options to ensure all required fields in the resulting SignedData object are added.
             objCmsSigner.IncludeOption = X509IncludeOption.None;
             objCmsSigner.Certificates.Add(cert);
-            objCmsSigner.DigestAlgorithm = new Oid(cert.SignatureAlgorithm);
+            objCmsSigner.DigestAlgorithm = new Oid("2.16.840.1.101.3.4.2.1"); // SHA-256
 
             // Sign the CMS/PKCS #7 message.
             signedcms.ComputeSignature(objCmsSigner);
@@ -701,6 +705,8 @@ namespace DIS_SCAN
             byte[] bt = Encoding.ASCII.GetBytes(strSearch);
 
             int index = SearchBytes(data, bt);
+            if (index < 0)
+                return false;
 
             byte[] orgdata = new byte[index - 2];
             byte[] signedData = new byte[data.Length - (index + 44)];
@@ -722,7 +728,7 @@ namespace DIS_SCAN
                 signedcms.Decode(data1);
                 signedcms.CheckHash();
 
-                signedcms.CheckSignature(true);               
+                signedcms.CheckSignature(false);               
                 return true;
                 
             }
@@ -816,7 +822,7 @@ namespace DIS_SCAN
                 + "||'~'||to_char(sum(decode(nvl(d.arflag,'x'),'A',1,0)))||'~'||to_char(sum(decode(nvl(d.arflag,'x'),'R',1,0))) stat "
                 + " from " + TNAME("dis_master") + " m ," + TNAME("dis_scan_detail") + " d where m.disno=d.disno "
                 + " and nvl(d.prefix,'NOPRIFIX')=NVL(m.prefix,'NOPRIFIX') group by m.dptype,d.entrydate " 
-                + " minus select toolkit.Decrypt(dptype), toolkit.Decrypt(ddate),toolkit.Decrypt(stat) from dis_stats)";
+                + " minus select toolkit.Decrypt(dptype), toolkit.Decrypt(ddate),toolkit.Decrypt(stat) from " + TNAME("dis_stats") + ")";
 
 
                 OracleCommand statsCmd = new OracleCommand(qry);
@@ -833,7 +839,7 @@ namespace DIS_SCAN
                 " WHERE  a.old=m.disno and " +
                 " NEW IS NULL AND a.cname='DISNO' " +
                 " and not EXISTS (SELECT  1 " +
-                " FROM dis_alerts b WHeRE b.disno=A.old AND b.ADATE=a.timestamp) ";
+                " FROM " + TNAME("dis_alerts") + " b WHeRE b.disno=A.old AND b.ADATE=a.timestamp) ";
 
                 Excutecomd(qry);
                 Excutecomd("commit");
@@ -874,8 +880,8 @@ namespace DIS_SCAN
 
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
 
             {
 
@@ -909,8 +915,8 @@ namespace DIS_SCAN
                     }
                 }
 
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                { MessageBox.Show(ex.Message); }
             }
 
         }

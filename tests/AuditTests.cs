@@ -42,6 +42,7 @@ namespace DIS_SCAN.Tests
         private static readonly object[][] Searches =
         {
             new object[] { "DIS NO.", "4002", Day1, new[] { "4002" } },
+            new object[] { "DIS NO.", "", Day1, new[] { "4001", "4002" } },
             new object[] { "CLIENT ID.", "10000001", Day1, new[] { "4001" } },
             new object[] { "CLIENT ID.", "", Day1, new[] { "4001", "4002" } },
             new object[] { "ENTRY DATE", "", Day2, new[] { "4002" } },
@@ -78,7 +79,7 @@ namespace DIS_SCAN.Tests
                     dialog.Close();
                 });
                 Assert.Equal((string[])search[3], report.Select(r => r.Dis_No).OrderBy(d => d));
-                Assert.All(report, r => Assert.Equal("DIS Verified", r.Status));
+                Assert.All(report, r => Assert.Equal("Batch Upload", r.Status));
             }
             Grid.Close(form);
         }

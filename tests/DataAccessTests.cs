@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography.Pkcs;
+using System.Text;
 using Xunit;
 
 namespace DIS_SCAN.Tests
@@ -24,6 +26,20 @@ namespace DIS_SCAN.Tests
             Assert.Equal(1L, Db.Scalar("select count(*) from dis_batchno"));
             Assert.Equal("0", DataAccess.getstrdata("select batchno from DIS_BATCHNO"));
             Assert.Equal(100, Convert.ToInt32(Db.Scalar("select character_maximum_length from information_schema.columns where table_name='dis_batchno' and column_name='cert_serialno'")));
+            Assert.Equal(128, Convert.ToInt32(Db.Scalar("select character_maximum_length from information_schema.columns where table_name='dis_stats' and column_name='stat'")));
+        }
+
+        [Fact]
+        public void Sign1SignsWithAnRsaCertificate()
+        {
+            byte[] data = Files.Tiff();
+
+            string signed = Encoding.ASCII.GetString(DataAccess.Sign1(data, Certs.Signer("DIS_SCAN_SIGN1")));
+
+            SignedCms cms = new SignedCms();
+            cms.Decode(Convert.FromBase64String(signed.Split(new[] { "-----BEGIN PKCS7-----" }, StringSplitOptions.None)[1].Split('-')[0]));
+            cms.CheckSignature(true);
+            Assert.Equal(data, cms.ContentInfo.Content);
         }
 
         [Fact]

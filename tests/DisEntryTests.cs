@@ -75,6 +75,14 @@ namespace DIS_SCAN.Tests
 
             object[] row = Db.Rows("SELECT seqno, imagedata, toolkit.decrypt(imagefilename) FROM dis_scan_detail").Single();
             Assert.Equal(new object[] { 0m, File.ReadAllBytes(tiff), "3002.tif" }, row);
+
+            // Sent in a batch, then replaced by a row not yet sent: the replacement takes the image.
+            Db.Exec("UPDATE dis_scan_detail SET batchno=2");
+            Db.Exec("INSERT INTO dis_scan_detail(disno,entrydate,instructiontype,seqno,pageno,prefix,reason_code) VALUES (toolkit.encrypt('3002'),@p0,'02',1,1,'NOPRIFIX','05')", Day);
+            string again = Files.WriteTiff(Files.Folder(), "3002_again.tif", 2);
+            Enter(form, "3002", file: again);
+            Assert.Empty(Save(form));
+            Assert.Equal(new object[] { File.ReadAllBytes(tiff), File.ReadAllBytes(again) }, Db.Rows("SELECT imagedata FROM dis_scan_detail ORDER BY seqno").Select(r => r[0]));
             Grid.Close(form);
         }
 
@@ -170,13 +178,14 @@ namespace DIS_SCAN.Tests
             Db.Reset();
             Db.AddSlip("3004", "NOPRIFIX", Day);
             Db.Scan("3004", 1, Files.Tiff(), maker: "MAKER");
+            Db.AddSlip("3011", "NOPRIFIX", Day);
             Db.Exec("UPDATE dis_scan_detail SET batchno=4");
-            System.Collections.Generic.List<string> Click(string user, bool scan, bool verify, string column)
+            System.Collections.Generic.List<string> Click(string user, bool scan, bool verify, string column, string disno = "3004")
             {
                 Db.SignIn(user, scan, verify);
                 frmDisEntry form = OpenEntry();
                 DataGridView grid = Ui.Control<DataGridView>(form, "dataGridView1");
-                var shown = Ui.Run(() => Grid.Click(form, "dataGridView1_CellClick", grid, column, 0));
+                var shown = Ui.Run(() => Grid.Click(form, "dataGridView1_CellClick", grid, column, Grid.RowOf(grid, "DisNo", disno)));
                 Grid.Close(form);
                 return shown;
             }
@@ -184,8 +193,9 @@ namespace DIS_SCAN.Tests
             Assert.Equal(new[] { "You have no right to Upload Images" }, Click("CLERK", false, true, "UploadImage"));
             Assert.Equal(new[] { "You have no right to Verify Images" }, Click("CLERK", true, false, "Verifydis"));
             Assert.Equal(new[] { "Slip is verified or You are Maker, You Cannot Verify dis" }, Click("MAKER", true, true, "Verifydis"));
+            Assert.Empty(Click("CHECKER", false, true, "Verifydis", "3011"));
             Assert.Empty(Click("CHECKER", false, true, "Verifydis"));
-            Assert.Equal("CHECKER", Db.Scalar("SELECT checker_userid FROM dis_scan_detail"));
+            Assert.Equal(new object[] { "CHECKER", DBNull.Value }, Db.Rows("SELECT checker_userid FROM dis_scan_detail ORDER BY toolkit.decrypt(disno)").Select(r => r[0]));
         }
 
         [Fact]

@@ -147,6 +147,21 @@ namespace DIS_SCAN.Tests
             var attached = Upload(form, "1002", "1", "NOPRIFIX", tiff, "No");
             Assert.Equal(new[] { "File alrady attached with  other DIS No. 1001 Dated : 01-DEC-2026 do you want to add" }, attached);
             Assert.Equal(0L, Db.Scalar("SELECT count(imagedata) FROM dis_scan_detail WHERE toolkit.decrypt(disno)='1002'"));
+
+            // A deleted slip refuses its image; the next live slip takes its own.
+            Db.AddSlip("1003", "NOPRIFIX", Day);
+            Db.Exec("UPDATE dis_master SET deleteed='Y' WHERE toolkit.decrypt(disno)='1003'");
+            Assert.Equal(new[] { "DIS IS DELETED", "DIS IS DELETED" }, Upload(form, "1003", "1", "NOPRIFIX", Files.WriteTiff(folder, "slip1003.tif", 3)));
+            Assert.Empty(Upload(form, "1002", "1", "NOPRIFIX", Files.WriteTiff(folder, "slip1002.tif", 2)));
+            Assert.Equal(1L, Db.Scalar("SELECT count(imagedata) FROM dis_scan_detail WHERE toolkit.decrypt(disno)='1002'"));
+
+            // The same slip number under another prefix, with a replacement row, leaves this page's row alone.
+            Db.AddSlip("1004", "AB", Day);
+            Db.AddSlip("1004", "CD", Day);
+            Db.Exec("INSERT INTO dis_scan_detail(disno,entrydate,instructiontype,seqno,pageno,prefix) VALUES (toolkit.encrypt('1004'),@p0,'02',1,1,'CD')", Day);
+            string ab = Files.WriteTiff(folder, "AB1004.tif", 4);
+            Assert.Empty(Upload(form, "1004", "1", "AB", ab));
+            Assert.Equal(File.ReadAllBytes(ab), Db.Scalar("SELECT imagedata FROM dis_scan_detail WHERE toolkit.decrypt(disno)='1004' AND prefix='AB'"));
             Grid.Close(form);
         }
 
@@ -157,20 +172,28 @@ namespace DIS_SCAN.Tests
             Db.SignIn("MAKER", true, false);
             Db.AddSlip("2001", "AB", Day, pages: 2);
             Db.AddSlip("2002", "NOPRIFIX", Day);
+            Db.AddSlip("2003", "NOPRIFIX", Day);
+            Db.AddSlip("2004", "NOPRIFIX", Day);
+            Db.Scan("2004", 1, Files.Tiff(4), fileName: "2003.tif");
             string folder = Files.Folder();
             Files.WriteTiff(folder, "AB2001.tif", 1);
             Files.WriteTiff(folder, "AB2001_2.tif", 2);
             Files.WriteTiff(folder, "2002.tif", 3);
+            Files.WriteTiff(folder, "2003.tif", 5);
+            Db.SignIn("VIEWER", false, false);
             frmDisMaster form = OpenMaster();
             ClickCount(form, "Pendingforscan");
             form.GetType().GetField("folder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, folder);
+            Action bulk = () => Ui.Call(form, "button3_Click", form, EventArgs.Empty);
 
-            Ui.Run(() => Ui.Call(form, "button3_Click", form, EventArgs.Empty),
-                dialog => dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            Assert.Equal(new[] { "You have no right to Upload Images" }, Ui.Run(bulk));
+            Assert.Equal(1L, Db.Scalar("SELECT count(imagedata) FROM dis_scan_detail"));
+            Db.SignIn("MAKER", true, false);
+            Ui.Run(bulk, dialog => dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
 
             var names = Db.Rows("SELECT toolkit.decrypt(imagefilename) FROM dis_scan_detail WHERE filesize > 0 ORDER BY 1").Select(r => r[0]);
-            Assert.Equal(new object[] { "2002.tif", "AB2001.tif", "AB2001_2.tif" }, names);
-            Assert.Equal(0, Pages(form).Rows.Count);
+            Assert.Equal(new object[] { "2002.tif", "2003.tif", "AB2001.tif", "AB2001_2.tif" }, names);
+            Assert.Equal(new[] { "2003" }, Grid.Column(Pages(form), "DisNo1"));
             Grid.Close(form);
         }
 

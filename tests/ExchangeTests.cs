@@ -55,6 +55,9 @@ namespace DIS_SCAN.Tests
         public void NsdlExportWritesTheBatchZipAndStampsThePages()
         {
             string folder = Verified();
+            // Another user verifies slip 5002 while the export writes the exported pages' hashes.
+            Db.Exec("CREATE OR REPLACE FUNCTION approve_5002() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN UPDATE dis_scan_detail SET checker_userid='CHECKER' WHERE toolkit.decrypt(disno)='5002'; RETURN NULL; END $$");
+            Db.Exec("CREATE TRIGGER approve_5002 AFTER UPDATE OF hashkey ON dis_scan_detail EXECUTE FUNCTION approve_5002()");
 
             var shown = Export(Day);
 
@@ -134,6 +137,7 @@ namespace DIS_SCAN.Tests
                 Assert.Contains("\r\n-----BEGIN PKCS7-----\r\n", Encoding.ASCII.GetString(signed));
                 string file = Path.Combine(folder, "page1.sgn");
                 File.WriteAllBytes(file, signed);
+                Certs.Trust(mine);
                 Assert.True(DataAccess.VeryfiSignature(file));
                 string line = Encoding.ASCII.GetString(entries[Batch1]).Split(new[] { "\r\n" }, StringSplitOptions.None)[1];
                 Assert.Equal(signed.Length.ToString().PadLeft(10, '0'), line.Substring(30, 10));
@@ -150,25 +154,26 @@ namespace DIS_SCAN.Tests
         /// holding the answer file (64-character header, a line for each page, PKCS#7 block) and
         /// each page's signed image NSDL_name.
         /// </summary>
-        private static string Answer(string folder, X509Certificate2 nsdl, bool tamperPage2 = false)
+        private static string Answer(string folder, X509Certificate2 nsdl, Func<string, string> records = null, Func<byte[], byte[]> outfile = null, Func<byte[], byte[]> page2 = null)
         {
             string[] names = { "IN300001_AB0000005001_000_1.sgn", "IN300001_AB0000005001_001_1.sgn" };
             StringBuilder body = new StringBuilder("00000001        IN300001  A000002000002" + "20261201NSDLUSER         ");
             for (int page = 0; page < 2; page++)
                 body.Append("\r\n").Append("00000001" + "0000000" + (page + 1) + "01AB0000005001A" + "E0000" + page + "      " + "      " + "NSDL000000000" + (page + 1) + names[page] + " ");
             string zip = Path.Combine(folder, Batch1 + ".zip");
+            File.Delete(zip);
             using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create))
             {
                 void Add(string name, byte[] bytes)
                 {
                     using (Stream entry = archive.CreateEntry(name).Open()) entry.Write(bytes, 0, bytes.Length);
                 }
-                Add(Batch1, DataAccess.Sign(Encoding.ASCII.GetBytes(body.ToString()), nsdl));
+                byte[] signedOutfile = DataAccess.Sign(Encoding.ASCII.GetBytes(records == null ? body.ToString() : records(body.ToString())), nsdl);
+                Add(Batch1, outfile == null ? signedOutfile : outfile(signedOutfile));
                 for (int page = 0; page < 2; page++)
                 {
                     byte[] signed = DataAccess.Sign(Files.Tiff(11 + page), nsdl);
-                    if (tamperPage2 && page == 1) signed[100] ^= 0xff;
-                    Add("NSDL_" + names[page], signed);
+                    Add("NSDL_" + names[page], page == 1 && page2 != null ? page2(signed) : signed);
                 }
             }
             return zip;
@@ -189,9 +194,11 @@ namespace DIS_SCAN.Tests
         {
             string folder = Verified();
             Db.Exec("UPDATE dis_scan_detail SET batchno=1 WHERE toolkit.decrypt(disno)='5001'");
-            string zip = Answer(folder, Certs.Signer("NSDL_TEST"));
+            X509Certificate2 nsdl = Certs.Trust(Certs.Signer("NSDL_TEST"));
+            string zip = Answer(folder, nsdl);
 
             Assert.Equal(new[] { "Batch Imported Sucessfully" }, Import(zip, "00000001"));
+            Certs.Remove(nsdl);
 
             var pages = Db.Rows("SELECT arflag, errorcode1, seqnobydivs, nsdl_filesize, nsdl_image, nsdl_hashkey = md5(nsdl_image), toolkit.decrypt(nsdl_imagename) FROM dis_scan_detail WHERE batchno=1 ORDER BY pageno");
             var answer = Entries(zip);
@@ -209,14 +216,28 @@ namespace DIS_SCAN.Tests
         {
             string folder = Verified();
             Db.Exec("UPDATE dis_scan_detail SET batchno=1 WHERE toolkit.decrypt(disno)='5001'");
-            string zip = Answer(folder, Certs.Signer("NSDL_TEST"), tamperPage2: true);
+            X509Certificate2 nsdl = Certs.Trust(Certs.Signer("NSDL_TEST"));
+            try
+            {
+                Assert.Equal(new[] { "Invalid Batch No." }, Import(Answer(folder, nsdl), "00000002"));
+                string page2 = "digital sign not matched in this record 00000001000000020";
+                Assert.StartsWith(page2, Import(Answer(folder, nsdl, page2: signed => { signed[100] ^= 0xff; return signed; }), "00000001").Single());
+                Assert.StartsWith(page2, Import(Answer(folder, nsdl, page2: signed => Files.Tiff(12)), "00000001").Single());
+                string outfile = "digital sign not matched in this record " + Batch1;
+                Assert.Equal(new[] { outfile }, Import(Answer(folder, nsdl, outfile: signed => { signed[26] = (byte)'R'; return signed; }), "00000001"));
+                Assert.Equal(new[] { outfile }, Import(Answer(folder, Certs.Signer("NSDL_UNTRUSTED")), "00000001"));
 
-            Assert.Equal(new[] { "Invalid Batch No." }, Import(zip, "00000002"));
-            var shown = Import(zip, "00000001");
+                // A record that cannot be read is shown, and the outfile is released.
+                Assert.Single(Import(Answer(folder, nsdl, records: body => body.Replace("01AB0000005001", "0XAB0000005001")), "00000001"));
+                File.Open(Path.Combine(folder, "temp1", Batch1), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 
-            Assert.StartsWith("digital sign not matched in this record 00000001000000020", shown.Single());
-            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_master_out"));
-            Assert.Equal(0L, Db.Scalar("SELECT count(arflag) + count(nsdl_image) FROM dis_scan_detail"));
+                Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM dis_master_out"));
+                Assert.Equal(0L, Db.Scalar("SELECT count(arflag) + count(nsdl_image) FROM dis_scan_detail"));
+            }
+            finally
+            {
+                Certs.Remove(nsdl);
+            }
         }
     }
 }

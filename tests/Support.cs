@@ -304,12 +304,25 @@ namespace DIS_SCAN.Tests
             return new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(folder, "cert.pem"));
         }
 
+        /// <summary>Puts certificate among the current user's trusted roots, where a CA's root stands on a DP's machine.</summary>
+        public static System.Security.Cryptography.X509Certificates.X509Certificate2 Trust(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+        {
+            var store = new System.Security.Cryptography.X509Certificates.X509Store("Root", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
+            store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
+            store.Add(new System.Security.Cryptography.X509Certificates.X509Certificate2(certificate.RawData));
+            store.Close();
+            return certificate;
+        }
+
         public static void Remove(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
         {
-            var store = new System.Security.Cryptography.X509Certificates.X509Store("MY", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
-            store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
-            store.Remove(certificate);
-            store.Close();
+            foreach (string name in new[] { "MY", "Root" })
+            {
+                var store = new System.Security.Cryptography.X509Certificates.X509Store(name, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
+                store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
+                store.Remove(certificate);
+                store.Close();
+            }
         }
 
         /// <summary>Answers the certificate picker: the entry with that serial, then OK.</summary>

@@ -101,6 +101,11 @@ namespace DIS_SCAN.Tests
             Assert.Equal(new object[] { "7001", "O", "DIS IMAGE IS TAMPERED PLEASE CORRECT DATA", 1m }, alerts[0]);
             Assert.Equal(new object[] { "7002", "N", "DIS IMAGE IS TAMPERED PLEASE CORRECT DATA", 1m }, alerts[1]);
             Assert.Equal(2, alerts.Count);
+
+            // A check that cannot read the images says so, for the scanned and the NSDL images.
+            DataAccess.SqlPassword = "wrong";
+            Assert.Equal(2, Ui.Run(() => DataAccess.IntigrityCheck("")).Count);
+            Db.Connect();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace DIS_SCAN.Logs
 
         private static string GetLogFileName()
         {
-            return GetLogPath() + "\\" + DateTime.Now.ToString("hhmmss") + ".log";
+            return GetLogPath() + "\\" + DateTime.Now.ToString("HHmmss") + ".log";
         }
         public static string GetLogPath()
         {
@@ -51,7 +51,7 @@ namespace DIS_SCAN.Logs
                     vsLogFileName = GetLogFileName();
                 }
                 fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "            " + sender.ToString() + "                    " + ex.Message + "         " + ex.StackTrace + '\r' + '\n';
+                sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "            " + sender.ToString() + "                    " + ex.Message + "         " + ex.StackTrace + '\r' + '\n';
                 bt = System.Text.Encoding.ASCII.GetBytes(sLine);
                 fs.Write(bt, 0, bt.Length);
                 fs.Close();
@@ -102,7 +102,7 @@ namespace DIS_SCAN.Logs
                     vsLogFileName = GetLogFileName();
                 }
                 fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "   " + ex + '\r' + '\n';
+                sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "   " + ex + '\r' + '\n';
                 bt = System.Text.Encoding.ASCII.GetBytes(sLine);
                 fs.Write(bt, 0, bt.Length);
                 fs.Close();
@@ -118,7 +118,7 @@ namespace DIS_SCAN.Logs
                     vsLogFileName = GetLogFileName();
                 }
                 fs = File.Open(vsLogFileName, FileMode.Append, FileAccess.Write);
-                sLine = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + "                    " + ex.Message + "         " + ex.StackTrace + '\r' + '\n';
+                sLine = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + "                    " + ex.Message + "         " + ex.StackTrace + '\r' + '\n';
                 bt = System.Text.Encoding.ASCII.GetBytes(sLine);
                 fs.Write(bt, 0, bt.Length);
                 fs.Close();

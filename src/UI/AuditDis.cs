@@ -72,6 +72,7 @@ namespace DIS_SCAN.UI
                         MessageBox.Show("Image Not Found");
                     }
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -85,7 +86,7 @@ namespace DIS_SCAN.UI
             {
                 // When a filter kind is chosen that none of the branches match, nothing is rebound
                 // and the grid keeps its rows.
-                if (textBox1.Text != string.Empty || txtdate.Text!=string.Empty  )
+                if (textBox1.Text != string.Empty || comboBox1.Text == "ENTRY DATE")
                 {
                     if (comboBox1.Text != string.Empty)
                     {
@@ -262,7 +263,7 @@ namespace DIS_SCAN.UI
             ReportView rpt = new ReportView();
             try
             {
-                if (textBox1.Text != string.Empty || txtdate.Text != string.Empty)
+                if (textBox1.Text != string.Empty || comboBox1.Text == "ENTRY DATE")
                 {
                     if (comboBox1.Text != string.Empty)
                     {

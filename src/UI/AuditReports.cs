@@ -7,7 +7,7 @@ namespace DIS_SCAN.UI
 {
     public class AuditReports
     {
-        private String dgbound = "SELECT m.clientid,m.cl_name, m.batchnobo,m.distype, case  when nvl(d.filesize,0)=0 THEN 'Dis Pending for Upload' when nvl(d.filesize,0)>0 and nvl(d.checker_userid,'x')='x' THEN 'Pending for  Verification'  when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload' END AS status,toolkit.decrypt(d.DISNO) disno,d.ENTRYDATE,d.IMAGEDATA,d.BATCHNO,d.MAKER_USERID,d.CHECKER_USERID,"
+        private String dgbound = "SELECT m.clientid,m.cl_name, m.batchnobo,m.distype, case  when nvl(d.filesize,0)=0 THEN 'Dis Pending for Upload' when nvl(d.filesize,0)>0 and nvl(d.checker_userid,'x')='x' THEN 'Pending for  Verification'  when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 and nvl(d.batchno,0)=0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload' END AS status,toolkit.decrypt(d.DISNO) disno,d.ENTRYDATE,d.IMAGEDATA,d.BATCHNO,d.MAKER_USERID,d.CHECKER_USERID,"
                 + "d.NSDL_REFNO,d.INSTRUCTIONTYPE,d.FILESIZE,d.REASON_CODE,d.SEQNO,d.DELETED,d.ARFLAG,d.ERRORCODE1,d.ERRORCODE2,"
                 + "d.ERRORCODE3,d.SEQNOBYDIVS,d.PAGENO,decode(nvl(length(d.imagefilename),0),0, NULL, toolkit.decrypt(d.imagefilename)) IMAGEFILENAME,d.HASHKEY,d.PREFIX "
                 + " FROM " + DataAccess.TNAME("DIS_MASTER")

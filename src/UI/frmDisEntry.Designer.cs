@@ -334,6 +334,7 @@ namespace DIS_SCAN.UI
             // 
             // ImageData
             // 
+            this.ImageData.DataPropertyName = "ImageData";
             this.ImageData.HeaderText = "ImageData";
             this.ImageData.Name = "ImageData";
             this.ImageData.Visible = false;

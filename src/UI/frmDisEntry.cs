@@ -29,6 +29,7 @@ namespace DIS_SCAN.UI
             openFileDialog1.Filter = "Image Files (*.tiff)|*.tiff;";
             openFileDialog1.ShowDialog();
             txtfilePath.Text = openFileDialog1.FileName;
+            openFileDialog1.Dispose();
             openFileDialog1 = null;
             
         }
@@ -142,7 +143,7 @@ namespace DIS_SCAN.UI
         {
             try
             {
-                string qry = "SELECT m.clientid,m.cl_name, m.batchnobo,m.distype, case  when nvl(d.filesize,0)=0 THEN 'Dis Pending for Upload' when nvl(d.filesize,0)>0 and nvl(d.checker_userid,'x')='x' THEN 'Pending for  Verification'  when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload' END AS status, toolkit.decrypt(d.DISNO) disno,d.ENTRYDATE,d.IMAGEDATA,d.BATCHNO,d.MAKER_USERID,d.CHECKER_USERID,d.NSDL_REFNO,d.INSTRUCTIONTYPE,d.FILESIZE,d.REASON_CODE,d.SEQNO,d.DELETED,d.ARFLAG,d.ERRORCODE1,d.ERRORCODE2,d.ERRORCODE3,d.SEQNOBYDIVS,d.PAGENO,decode(nvl(length(d.imagefilename),0),0, NULL, toolkit.decrypt(d.imagefilename))IMAGEFILENAME,d.HASHKEY,d.PREFIX  FROM " + DataAccess.TNAME("DIS_MASTER") + " m," + DataAccess.TNAME("dis_scan_detail") + " d  WHERE d.disno=m.disno   AND NVL(d.deleted,'N')!='Y' and d.batchno>0   and  d.ENTRYDATE='" + txtEntrydate.Value.ToString("dd-MMM-yyyy") + "' order by d.disno,d.pageno";
+                string qry = "SELECT m.clientid,m.cl_name, m.batchnobo,m.distype, case  when nvl(d.filesize,0)=0 THEN 'Dis Pending for Upload' when nvl(d.filesize,0)>0 and nvl(d.checker_userid,'x')='x' THEN 'Pending for  Verification'  when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 and nvl(d.batchno,0)=0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload' END AS status, toolkit.decrypt(d.DISNO) disno,d.ENTRYDATE,d.IMAGEDATA,d.BATCHNO,d.MAKER_USERID,d.CHECKER_USERID,d.NSDL_REFNO,d.INSTRUCTIONTYPE,d.FILESIZE,d.REASON_CODE,d.SEQNO,d.DELETED,d.ARFLAG,d.ERRORCODE1,d.ERRORCODE2,d.ERRORCODE3,d.SEQNOBYDIVS,d.PAGENO,decode(nvl(length(d.imagefilename),0),0, NULL, toolkit.decrypt(d.imagefilename))IMAGEFILENAME,d.HASHKEY,d.PREFIX  FROM " + DataAccess.TNAME("DIS_MASTER") + " m," + DataAccess.TNAME("dis_scan_detail") + " d  WHERE d.disno=m.disno   AND NVL(d.deleted,'N')!='Y' and d.batchno>0   and  d.ENTRYDATE='" + txtEntrydate.Value.ToString("dd-MMM-yyyy") + "' order by d.disno,d.pageno";
                 dataGridView1.AutoGenerateColumns = false;
                 dataGridView1.DataSource = DataAccess.getTable(qry);
                 dataGridView1.Refresh();
@@ -173,7 +174,7 @@ namespace DIS_SCAN.UI
                     {
                         if (dataGridView1.Rows[e.RowIndex].Cells["Checker_userid"].Value.ToString() == string.Empty && dataGridView1.Rows[e.RowIndex].Cells["Maker_Userid"].Value.ToString() != Variables.usrdet.Userid)
                         {
-                            if (!dataGridView1.Rows[e.RowIndex].Cells["ImageData"].Equals(DBNull.Value))
+                            if (!dataGridView1.Rows[e.RowIndex].Cells["ImageData"].Value.Equals(DBNull.Value))
                             {
                                 DataAccess.Excutecomd("update " + DataAccess.TNAME("dis_scan_detail") + " set Checker_Userid='" + Variables.usrdet.Userid + "' where  toolkit.decrypt(DisNo)='" + SqlText(dataGridView1.Rows[e.RowIndex].Cells["DisNo"].Value.ToString()) + "' and seqNo='" + SqlText(dataGridView1.Rows[e.RowIndex].Cells["SEQNO"].Value.ToString()) + "' and pageno='" + SqlText(dataGridView1.Rows[e.RowIndex].Cells["pageno"].Value.ToString()) + "' and prefix='" + SqlText(dataGridView1.Rows[e.RowIndex].Cells["Prefix"].Value.ToString()) + "'");
                                 dataGridView1.Rows[e.RowIndex].Cells["Checker_userid"].Value = Variables.usrdet.Userid;

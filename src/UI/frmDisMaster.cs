@@ -123,7 +123,7 @@ namespace DIS_SCAN.UI
                 // Must run after the loop and before the scan-detail update below, which copies
                 // its prefix from dis_master. A matching slip range with no prefix gives
                 // 'NOPRIFIX'; no matching range leaves the prefix null.
-                string updatemaster = "update " + DataAccess.TNAME("dis_master") + " M set prefix=(select nvl(prefix,'NOPRIFIX') from " + DataAccess.TNAME("clientslip") + " where CLIENTID=M.CLIENTID AND M.DISNO BETWEEN slipfrom AND slipto AND sliptype=m.distype) WHERE PREFIX IS NULL AND ENTERYDATE BETWEEN '" + txtdatefrom.Text + "' and '" + txtdateto.Text + "'";
+                string updatemaster = "update " + DataAccess.TNAME("dis_master") + " M set prefix=(select nvl(prefix,'NOPRIFIX') from " + DataAccess.TNAME("clientslip") + " where CLIENTID=M.CLIENTID AND toolkit.decrypt(M.DISNO) BETWEEN slipfrom AND slipto AND sliptype=m.distype) WHERE PREFIX IS NULL AND ENTERYDATE BETWEEN '" + txtdatefrom.Text + "' and '" + txtdateto.Text + "'";
 
 
                 DataAccess.Excutecomd(updatemaster);
@@ -275,14 +275,14 @@ namespace DIS_SCAN.UI
                 if (e.ColumnIndex == this.dataGridView1.Columns["AcceptedByNsdl"].Index)
                 {
                     entdate = Convert.ToDateTime(dataGridView1.Rows[e.RowIndex].Cells["Entrydate"].Value.ToString()).ToString("dd-MMM-yyyy");
-                    filter = "and nvl(d.batchno,0)>0"; Filtertype = "7";
+                    filter = "and nvl(d.arflag,'x')='A'"; Filtertype = "7";
                     button3.Enabled = false;
                     button3.Visible = false;
                 }
                 if (e.ColumnIndex == this.dataGridView1.Columns["RejectedByNsdl"].Index)
                 {
                     entdate = Convert.ToDateTime(dataGridView1.Rows[e.RowIndex].Cells["Entrydate"].Value.ToString()).ToString("dd-MMM-yyyy");
-                    filter = "and nvl(d.batchno,0)>0"; Filtertype = "8";
+                    filter = "and nvl(d.arflag,'x')='R'"; Filtertype = "8";
                     button3.Enabled = false;
                     button3.Visible = false;
                 }
@@ -339,7 +339,7 @@ namespace DIS_SCAN.UI
                 string strselectAll = "SELECT m.clientid,m.cl_name, m.batchnobo,m.distype, case when nvl(d.batchno,0)>0 and NVL(arflag,'X')='A' then 'Accepted by NSDL/CDSL'"
                 + "   when nvl(d.batchno,0)>0 and NVL(arflag,'X')='R' then 'Rejected by NSDL/CDSL'"
                 + " when nvl(d.filesize,0)=0 THEN 'Dis Pending for Upload' when nvl(d.filesize,0)>0 and nvl(d.checker_userid,'x')='x' THEN 'Pending for  Verification' "
-                + " when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload'   END AS status,"
+                + " when nvl(d.checker_userid,'x')!='x' and nvl(d.filesize,0)>0 and nvl(d.batchno,0)=0 then 'DIS Verified' when nvl(d.batchno,0)= 0  then 'Pending for batch Upload' when nvl(d.batchno,0)>0  then 'Batch Upload'   END AS status,"
                 + " d.prefix,toolkit.decrypt(d.disno)disno,d.pageno,d.entrydate,d.batchno,d.checker_userid,d.maker_userid,d.nsdl_refno,decode(nvl(length(d.imagefilename),0),0, NULL, toolkit.decrypt(d.imagefilename)) imagefilename,d.seqno "
                 + " FROM " + DataAccess.TNAME("DIS_MASTER") + " m," + DataAccess.TNAME("dis_scan_detail") + " d  WHERE d.disno=m.disno  and nvl(d.prefix,'NOPRIFIX')=NVL(m.prefix,'NOPRIFIX') "
                 + " AND NVL(d.deleted,'N')!='Y'  and d.entrydate=to_date('" + entdate + "','dd-MON-yyyy')" + filter + "order by d.disno,d.pageno";
@@ -421,6 +421,7 @@ namespace DIS_SCAN.UI
             {
 
                 if (Disno == string.Empty) return;
+                Deleted = false;
                 if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(disno)='" + SqlText(Disno) + "' and prefix='" + SqlText(prefix) + "' and  NVL(deleteed,'N')='Y'"))
                 {
                     Deleted = true;
@@ -515,6 +516,7 @@ namespace DIS_SCAN.UI
                 prefix = dataGridView2.Rows[e.RowIndex].Cells["cprefix"].Value.ToString();
 
                 if (Disno == string.Empty) return;
+                Deleted = false;
                 if (DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(disno)='" + SqlText(Disno) + "' and prefix='" + SqlText(prefix) + "' and  NVL(deleteed,'N')='Y'"))
                 {
                     Deleted = true;
@@ -681,6 +683,7 @@ namespace DIS_SCAN.UI
                         ofd.Filter = "Image Files (*.tiff)|*.tiff|*.tif|;";
                         ofd.ShowDialog();
                         filePath = ofd.FileName;
+                        if (filePath == string.Empty) return;
                         ofd = null;
                         Disno = dataGridView2.Rows[e.RowIndex].Cells["DisNo1"].Value.ToString();
                         pageno = dataGridView2.Rows[e.RowIndex].Cells["pageno1"].Value.ToString();
@@ -773,7 +776,7 @@ namespace DIS_SCAN.UI
                 {
                     // Updates the row one below the value maxseq returns. For a slip just fetched,
                     // whose only detail row has seqno 0, a return of 1 targets that row.
-                    seqNo = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "'");
+                    seqNo = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "' and prefix='" + SqlText(prefix) + "'");
                     seqNo--;
                     seqno = "update " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " set Maker_Userid='" + SqlText(Variables.usrdet.Userid) + "',imagefilename=toolkit.encrypt('" + SqlText(System.IO.Path.GetFileName(filePath)) + "'),filesize=:filesize, ImageData=:BlobParameter where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and seqno='" + seqNo + "' and pageno='" + SqlText(pageno) + "' and prefix='" + SqlText(prefix) + "'";
 
@@ -848,6 +851,11 @@ namespace DIS_SCAN.UI
 
         private void button3_Click(object sender, EventArgs e)
         {
+            if (Variables.usrdet.scan != true)
+            {
+                MessageBox.Show("You have no right to Upload Images");
+                return;
+            }
 
             if (folder == string.Empty)
                 folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace(@"file:\", "");
@@ -856,6 +864,8 @@ namespace DIS_SCAN.UI
             fbd.SelectedPath = folder;
             if (fbd.ShowDialog() == DialogResult.OK && fbd.SelectedPath != String.Empty)
                 folder = fbd.SelectedPath;
+            else
+                return;
 
             for (int rw = 0; rw < dataGridView2.RowCount; rw++)
             {
@@ -875,12 +885,11 @@ namespace DIS_SCAN.UI
                     exist = DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_MASTER") + " where  toolkit.decrypt(disno)='" + SqlText(Disno) + "'  and prefix='" + SqlText(prefix) + "'  and NVL(deleteed,'N')='N'");               
                     exported = DataAccess.Exist("select * from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(disno)='" + SqlText(Disno) + "'  and prefix='" + SqlText(prefix) 
                         + "'  and  nvl(batchno,'0')!='0' and seqno= (select  max(seqno)  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(disno)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "'   and prefix='" + SqlText(prefix) + "')");
-                    filealreadyexist = DataAccess.Exist("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(System.IO.Path.GetFileName(filePath)) + "' and prefix='" + SqlText(prefix) + "'");                                  
                 }
 
                 // Bulk load only fills pages of live slips that are not yet in a batch and whose
                 // file name is not already attached.
-                if (Deleted == false && exist == true && exported == false && filealreadyexist==false)
+                if (Deleted == false && exist == true && exported == false)
                 {
                     // 'NOPRIFIX' stands for no prefix in the file name. It is restored below
                     // before the SQL, which stores it literally.
@@ -894,13 +903,15 @@ namespace DIS_SCAN.UI
                     if (pageno == "1") fileNameArray = Directory.GetFiles(folder, prefix.ToUpper() + Disno + ".tif*");
                     else fileNameArray = Directory.GetFiles(folder, prefix.ToUpper() + Disno + "_" + pageno + ".tif*");
                     // Exactly one matching file is required; none or several leaves the row
-                    // untouched without a message.
+                    // untouched without a message, as does a file whose name is already attached.
                     if (fileNameArray.Length==1)
+                        filealreadyexist = DataAccess.Exist("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(System.IO.Path.GetFileName(fileNameArray[0])) + "' and prefix='" + SqlText(prefix == string.Empty ? "NOPRIFIX" : prefix) + "'");
+                    if (fileNameArray.Length==1 && filealreadyexist==false)
                     {
                         if (prefix == string.Empty) prefix = "NOPRIFIX";           
                         // Same target row as the update path in save: one below the value maxseq
                         // returns.
-                        seqNo = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "'");
+                        seqNo = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "' and prefix='" + SqlText(prefix) + "'");
                         seqNo--;
 
                         seqno = "update " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " set Maker_Userid='" + SqlText(Variables.usrdet.Userid) + "',imagefilename=toolkit.encrypt('" + SqlText(System.IO.Path.GetFileName(fileNameArray[0])) + "'),filesize=:filesize, ImageData=:BlobParameter where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and seqno='" + seqNo + "' and pageno='" + SqlText(pageno) + "' and prefix='" + SqlText(prefix) + "'";

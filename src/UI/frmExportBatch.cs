@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DIS_SCAN.Logs;
 using ZLibNet;
 using System.IO;
+using System.Data.OracleClient;
 using System.Security.Cryptography.X509Certificates;
 
 
@@ -94,7 +95,7 @@ namespace DIS_SCAN.UI
                     }
                 }
                 catch (Exception ex)
-                { MessageBox.Show(ex.Message); }
+                { MessageBox.Show(ex.Message); return; }
             }
             
              if (txtExportdate.Text != string.Empty)
@@ -254,13 +255,9 @@ namespace DIS_SCAN.UI
                              useZip.Zip();
                              useZip = null;
 
-                             // This stamps the exported rows with the batch number, using the same
-                             // filter as the selection, so a later export for this date skips
-                             // them.
-                             DataAccess.Excutecomd("UPDATE " + DataAccess.TNAME("dis_scan_detail") + " SET BATCHNO='" + hrec.BatchNo + "' where DISNO||SEQNO||PAGENO IN(select  m.DISNO||m.SEQNO||m.PAGENO  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
-                                (Select disno,max(seqno) seqno,pageno  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" group by disno,pageno)s where 
-                         m.disno=s.disno and m.seqno=s.seqno and m.pageno=s.pageno and
-                         nvl(m.filesize,'0')!='0' and NVL(m.deleted,'N')!='Y' and nvl(m.batchno,'0')='0' and nvl(m.checker_userid,'x')!='x'and m.entrydate=to_date('" + txtExportdate.Text + "','dd-MON-yyyy'))");
+                             // This stamps the exported rows with the batch number, so a later
+                             // export for this date skips them.
+                             StampBatch(dt, hrec.BatchNo);
 
                              // The counter advances only after the zip and the row stamping have
                              // succeeded.
@@ -338,10 +335,7 @@ namespace DIS_SCAN.UI
                                  useZip.Zip();
                                  useZip = null;
 
-                                 DataAccess.Excutecomd("UPDATE " + DataAccess.TNAME("dis_scan_detail") + " SET BATCHNO='" + hrec.BatchNo + "' where DISNO||SEQNO||PAGENO IN(select  m.DISNO||m.SEQNO||m.PAGENO  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" m,
-                                (Select disno,max(seqno) seqno,pageno  from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + @" group by disno,pageno)s where 
-                         m.disno=s.disno and m.seqno=s.seqno and m.pageno=s.pageno and
-                         nvl(m.filesize,'0')!='0' and NVL(m.deleted,'N')!='Y' and nvl(m.batchno,'0')='0' and nvl(m.checker_userid,'x')!='x' and m.entrydate=to_date('" + txtExportdate.Text + "','dd-MON-yyyy'))");
+                                 StampBatch(dt1, hrec.BatchNo);
 
                                  DataAccess.Excutecomd("update " + DataAccess.TNAME("dis_batchno") + " set batchno='" + hrec.BatchNo + "'");
                                  MessageBox.Show("Batch  Exported " + path + "\\" + hrec.FileNamecdslzip);
@@ -374,6 +368,24 @@ namespace DIS_SCAN.UI
             // Doubling single quotes lets the value sit inside a SQL string literal. A null value
             // stays null.
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Stamps with the batch number the rows that went into the zip and no other, not even a
+        /// page of that date verified while the export ran.
+        /// </summary>
+        private void StampBatch(DataTable exported, int batchNo)
+        {
+            foreach (DataRow dr in exported.Rows)
+            {
+                OracleCommand stamp = new OracleCommand("UPDATE " + DataAccess.TNAME("dis_scan_detail") + " SET BATCHNO=:batchno where toolkit.decrypt(DISNO)=:disno and SEQNO=:seqno and PAGENO=:pageno and NVL(prefix,'NOPRIFIX')=:prefix");
+                stamp.Parameters.AddWithValue("batchno", batchNo);
+                stamp.Parameters.AddWithValue("disno", dr["DISNO"].ToString());
+                stamp.Parameters.AddWithValue("seqno", dr["SEQNO"]);
+                stamp.Parameters.AddWithValue("pageno", dr["PAGENO"]);
+                stamp.Parameters.AddWithValue("prefix", dr["PREFIX"].ToString());
+                DataAccess.Excutecomdparm(ref stamp);
+            }
         }
 
         private void UpdateAuditHash(string dis, string seq, string pageno,string prefix)

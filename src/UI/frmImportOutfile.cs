@@ -45,7 +45,7 @@ namespace DIS_SCAN.UI
         }
         private void btnImport_Click(object sender, EventArgs e)
         {
-          
+            FileStream stream = null;
             try
             {
                 if (txtfilePath.Text == string.Empty)
@@ -126,7 +126,15 @@ namespace DIS_SCAN.UI
                         }
                     }
                    
-                    FileStream stream = File.Open(tempdir + '\\' + Path.GetFileNameWithoutExtension(txtfilePath.Text), FileMode.Open, FileAccess.Read);
+                    // The outfile's own signature covers its header and records, which phase 2
+                    // writes to the tables.
+                    if (DataAccess.VeryfiSignature(tempdir + '\\' + Path.GetFileNameWithoutExtension(txtfilePath.Text)) != true)
+                    {
+                        MessageBox.Show("digital sign not matched in this record " + Path.GetFileNameWithoutExtension(txtfilePath.Text));
+                        return;
+                    }
+
+                    stream = File.Open(tempdir + '\\' + Path.GetFileNameWithoutExtension(txtfilePath.Text), FileMode.Open, FileAccess.Read);
                     StreamReader sr = new StreamReader(stream);
                     string strline;
                     int totdis;
@@ -281,8 +289,8 @@ namespace DIS_SCAN.UI
                     int start = content.IndexOf("-----BEGIN PKCS7-----");
                     // Skips the 21-character marker plus the CR LF after it, and the next line
                     // stops before the CR LF ahead of the end marker, so the file is expected to
-                    // use CR LF endings. If either marker is missing, Substring throws and the
-                    // catch below reports it.
+                    // use CR LF endings. An outfile without its signature block was refused by
+                    // the signature check before phase 1.
                     start = start + "-----BEGIN PKCS7-----".Length + 2;
                     int end = content.IndexOf("-----END PKCS7-----") - 2;
                     string encode = content.Substring(start, end - start);
@@ -303,7 +311,8 @@ namespace DIS_SCAN.UI
             catch (Exception ex)
             {
                 // Rows already updated before an exception stay as they are; nothing here rolls
-                // them back.
+                // them back. The outfile is released, so the next import can clear the folder.
+                if (stream != null) stream.Close();
                 MessageBox.Show(ex.Message);
   
             }

@@ -110,6 +110,14 @@ namespace System.Data.OracleClient
             return new OracleDataReader(Run(command => OracleDataAdapter.Load(command)));
         }
 
+        /// <summary>The rows are read in full at once, so CloseConnection closes the connection now.</summary>
+        public OracleDataReader ExecuteReader(CommandBehavior behavior)
+        {
+            OracleDataReader reader = ExecuteReader();
+            if (behavior == CommandBehavior.CloseConnection) Connection.Close();
+            return reader;
+        }
+
         internal T Run<T>(Func<NpgsqlCommand, T> work)
         {
             if (Connection == null || Connection.State != ConnectionState.Open)
