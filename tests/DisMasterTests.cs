@@ -169,7 +169,6 @@ namespace DIS_SCAN.Tests
         public void BulkUploadFillsPendingPagesFromTheFolder()
         {
             Db.Reset();
-            Db.SignIn("MAKER", true, false);
             Db.AddSlip("2001", "AB", Day, pages: 2);
             Db.AddSlip("2002", "NOPRIFIX", Day);
             Db.AddSlip("2003", "NOPRIFIX", Day);
