@@ -902,13 +902,13 @@ namespace DIS_SCAN.UI
                     // or AB1234_2.tiff.
                     if (pageno == "1") fileNameArray = Directory.GetFiles(folder, prefix.ToUpper() + Disno + ".tif*");
                     else fileNameArray = Directory.GetFiles(folder, prefix.ToUpper() + Disno + "_" + pageno + ".tif*");
+                    if (prefix == string.Empty) prefix = "NOPRIFIX";           
                     // Exactly one matching file is required; none or several leaves the row
                     // untouched without a message, as does a file whose name is already attached.
                     if (fileNameArray.Length==1)
-                        filealreadyexist = DataAccess.Exist("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(System.IO.Path.GetFileName(fileNameArray[0])) + "' and prefix='" + SqlText(prefix == string.Empty ? "NOPRIFIX" : prefix) + "'");
+                        filealreadyexist = DataAccess.Exist("SELECT * FROM " + DataAccess.TNAME("dis_scan_detail") + " WHERE decode(nvl(length(imagefilename),0),0, NULL, toolkit.decrypt(imagefilename))='" + SqlText(System.IO.Path.GetFileName(fileNameArray[0])) + "' and prefix='" + SqlText(prefix) + "'");
                     if (fileNameArray.Length==1 && filealreadyexist==false)
                     {
-                        if (prefix == string.Empty) prefix = "NOPRIFIX";           
                         // Same target row as the update path in save: one below the value maxseq
                         // returns.
                         seqNo = DataAccess.maxseq("select max(seqno) from " + DataAccess.TNAME("DIS_SCAN_DETAIL") + " where toolkit.decrypt(DisNo)='" + SqlText(Disno) + "' and pageno='" + SqlText(pageno) + "' and prefix='" + SqlText(prefix) + "'");
